@@ -216,6 +216,7 @@ namespace Commander_Updater
 								}
 								else
 								{
+									Array.Copy(receiveNachricht, letzteAntwort, laengeDerAntwort);
 									// The status byte in a valid reply is mapped so that 1 becomes
 									// 2 and 0 stays 0; every other value is passed through, which
 									// is why callers also see codes such as 100 to 103.

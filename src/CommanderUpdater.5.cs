@@ -317,6 +317,7 @@ namespace Commander_Updater
                                 // On success the caller receives the device's status byte, not a
                                 // transfer code, so device status values share the range with
                                 // codes 1, 3, 4 and 5.
+                                Array.Copy(antwort, letzteAntwort, laengeDerAntwort);
                                 ergebnis = antwort[3];
                                 sendeStatus = 1000u;
                                 break;

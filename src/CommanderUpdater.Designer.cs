@@ -572,5 +572,48 @@ namespace Commander_Updater
         }
 
         #endregion
+
+        private System.Windows.Forms.Button cmdCommanderSuchen;
+        private System.Windows.Forms.Button cmdBeenden;
+        private System.Windows.Forms.Timer tmrAntwortTimeout;
+        private System.IO.Ports.SerialPort comPort;
+        private System.Windows.Forms.GroupBox grpCommanderInfos;
+        private System.Windows.Forms.Label lblSoftwareversionTouchcontroller;
+        private System.Windows.Forms.Label lblBeschriftSoftwareversionTouchcontroller;
+        private System.Windows.Forms.Label lblSoftwareversionGleiscontroller;
+        private System.Windows.Forms.Label lblBeschriftungSoftwareVersionGleiscontroller;
+        private System.Windows.Forms.Label lblSoftwareversion;
+        private System.Windows.Forms.Label lblSeriennummer;
+        private System.Windows.Forms.Label lblBeschriftungSoftwareversion;
+        private System.Windows.Forms.Label lblBschriftungSeriennummer;
+        private System.Windows.Forms.Timer tmrStarten;
+        private System.Windows.Forms.Button cmdGleiscontrollerDateiOeffnen;
+        private System.Windows.Forms.Button cmdTouchcontrollerDateiOeffnen;
+        private System.Windows.Forms.Button cmdHauptcontrollerDateiOeffnen;
+        private System.Windows.Forms.TextBox txtDateinameGleiscontroller;
+        private System.Windows.Forms.TextBox txtDateinameTouchcontroller;
+        private System.Windows.Forms.TextBox txtDateinameHauptcontroller;
+        private System.Windows.Forms.OpenFileDialog ofdDateiWaehlen;
+        private System.Windows.Forms.Label lblSchritt;
+        private System.Windows.Forms.Label lblProgrammierSchritt;
+        private System.Windows.Forms.ProgressBar pgbFortschritt;
+        private System.Windows.Forms.CheckBox chbInternesFlashKeinUpdate;
+        private System.Windows.Forms.Button cmdGleiscontrollerProgrammieren;
+        private System.Windows.Forms.Button cmdTouchcontrollerProgrammieren;
+        private System.Windows.Forms.Button cmdHauptcontrollerProgrammieren;
+        private System.Windows.Forms.CheckBox chbExternesFlashKeinUpdate;
+        private System.Windows.Forms.CheckBox chbGBSSymboleKeinUpdate;
+        private System.Windows.Forms.CheckBox chbTexteKeinUpdate;
+        private System.Windows.Forms.CheckBox chbLokbilderKeinUpdate;
+        private System.Windows.Forms.PictureBox picLogo;
+        private System.Windows.Forms.Button cmdCommanderUpdateStarten;
+        private System.Windows.Forms.Timer tmrMachWas;
+        private System.Windows.Forms.CheckBox chbEditorenKeinUpdate;
+        private System.Windows.Forms.Label lblBeschriftungBereiche;
+        private System.Windows.Forms.Button cmdStarteUpdate;
+        private System.Windows.Forms.Button cmdHauptcontrollerProgrammierenDLL;
+        private System.Windows.Forms.Button cmdTouchcontrollerProgrammierenDLL;
+        private System.Windows.Forms.Button cmdGleiscontrollerProgrammierenDLL;
+        private System.Windows.Forms.Button cmdCommanderSuchenDLL;
     }
 }
