@@ -1,0 +1,265 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
+using Commander_Updater;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace CommanderUpdater.Tests
+{
+    /// <summary>
+    /// Reaches the form's private members, closes message boxes and file dialogs the way a user
+    /// would, and writes update files into the program folder.
+    /// </summary>
+    static class Hilfen
+    {
+        const BindingFlags Alle = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static object Rufe(object ziel, string methode, params object[] argumente)
+        {
+            try
+            {
+                return ziel.GetType().GetMethod(methode, Alle).Invoke(ziel, argumente);
+            }
+            catch (TargetInvocationException fehler)
+            {
+                throw fehler.InnerException;
+            }
+        }
+
+        public static T Feld<T>(object ziel, string name)
+        {
+            return (T)ziel.GetType().GetField(name, Alle).GetValue(ziel);
+        }
+
+        public static void Klicke(Commander_Updater.CommanderUpdater fenster, string handler)
+        {
+            Rufe(fenster, handler, fenster, EventArgs.Empty);
+        }
+
+        /// <summary>The form as the program builds it, with the automatic start-up held back.</summary>
+        public static Commander_Updater.CommanderUpdater NeuesFenster()
+        {
+            var fenster = new Commander_Updater.CommanderUpdater();
+            Feld<Timer>(fenster, "tmrStarten").Enabled = false;
+            fenster.Show();
+            Application.DoEvents();
+            return fenster;
+        }
+
+        public static void Schliessen(Commander_Updater.CommanderUpdater fenster)
+        {
+            Feld<StreamWriter>(fenster, "protokoll").Dispose();
+            fenster.Dispose();
+        }
+
+        public static string Programmordner
+        {
+            get { return Application.StartupPath; }
+        }
+
+        public static string Protokoll()
+        {
+            using (var leser = new StreamReader(new FileStream(Path.Combine(Programmordner, "Protokoll.txt"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                return leser.ReadToEnd();
+        }
+
+        /// <summary>
+        /// Answers every message box with OK and keeps its text; a file dialog gets the name
+        /// given in Dateiname typed in and Open pressed.
+        /// </summary>
+        public sealed class Dialoge : IDisposable
+        {
+            readonly Timer timer = new Timer { Interval = 100 };
+            public readonly List<string> Texte = new List<string>();
+            public string Dateiname;
+
+            public Dialoge()
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form offen in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        string typ = offen.GetType().Name;
+                        if (typ == "MessageBoxForm")
+                        {
+                            Texte.Add((string)offen.GetType().GetField("msgbox_text", Alle).GetValue(offen));
+                            offen.Close();
+                        }
+                        else if (typ == "DialogForm" && Dateiname != null)
+                        {
+                            foreach (FileDialog dialog in DialogeIn(offen))
+                            {
+                                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Alle).GetValue(dialog)).Text = Dateiname;
+                                ((Button)typeof(FileDialog).GetField("openSaveButton", Alle).GetValue(dialog)).PerformClick();
+                            }
+                        }
+                    }
+                };
+                timer.Start();
+            }
+
+            static IEnumerable<FileDialog> DialogeIn(Form form)
+            {
+                foreach (FieldInfo feld in form.GetType().GetFields(Alle))
+                    if (feld.GetValue(form) is FileDialog dialog)
+                        yield return dialog;
+            }
+
+            public void Dispose()
+            {
+                timer.Dispose();
+            }
+        }
+
+        // ---- Update files ----
+
+        static readonly byte[] tabelle = Enumerable.Range(0, 256).Select(i =>
+        {
+            int crc = i;
+            for (int bit = 0; bit < 8; bit++)
+                crc = (crc & 0x80) != 0 ? ((crc << 1) ^ 0x07) & 0xFF : (crc << 1) & 0xFF;
+            return (byte)crc;
+        }).ToArray();
+
+        /// <summary>
+        /// Encodes text lines as the converters decode them: one leading character, then per
+        /// record a header character, the decimal record number and ':', the length, one spare
+        /// byte, the text XORed with the table entry that the number selects, and three fillers.
+        /// Numbers whose key has bit 7 set are skipped, so every character stays ASCII.
+        /// </summary>
+        public static void SchreibeVcu(string name, IEnumerable<string> zeilen)
+        {
+            var text = new StringBuilder("X");
+            int nummer = 1;
+            foreach (string zeile in zeilen)
+            {
+                while (tabelle[(nummer >> 8) ^ (nummer & 0xFF)] >= 0x80)
+                    nummer++;
+                byte schluessel = tabelle[(nummer >> 8) ^ (nummer & 0xFF)];
+                text.Append('#').Append(nummer).Append(':').Append((char)zeile.Length).Append(' ');
+                foreach (char zeichen in zeile)
+                    text.Append((char)(zeichen ^ schluessel));
+                text.Append("zzz");
+                nummer++;
+            }
+            File.WriteAllText(Path.Combine(Programmordner, name), text.ToString(), Encoding.ASCII);
+        }
+
+        public static string IntelHex(int adresse, byte[] daten, int typ = 0)
+        {
+            var bytes = new List<byte> { (byte)daten.Length, (byte)(adresse >> 8), (byte)adresse, (byte)typ };
+            bytes.AddRange(daten);
+            bytes.Add((byte)(-bytes.Sum(b => b)));
+            return ":" + BitConverter.ToString(bytes.ToArray()).Replace("-", "");
+        }
+
+        public static string SRecord(string art, long adresse, byte[] daten)
+        {
+            int adressBytes = art == "S2" ? 3 : art == "S3" || art == "S7" ? 4 : 2;
+            var bytes = new List<byte> { (byte)(daten.Length + adressBytes + 1) };
+            for (int i = adressBytes - 1; i >= 0; i--)
+                bytes.Add((byte)(adresse >> (8 * i)));
+            bytes.AddRange(daten);
+            bytes.Add((byte)~bytes.Sum(b => b));
+            return art + BitConverter.ToString(bytes.ToArray()).Replace("-", "");
+        }
+
+        public static byte[] Daten(int start, int anzahl)
+        {
+            return Enumerable.Range(start, anzahl).Select(i => (byte)i).ToArray();
+        }
+
+        public static readonly string[] Gleisdatei =
+        {
+            IntelHex(0x0000, Daten(0x00, 16)), IntelHex(0x0010, Daten(0x10, 16)), IntelHex(0, new byte[0], 1)
+        };
+
+        public static readonly string[] Touchdatei =
+        {
+            IntelHex(0x0000, Daten(0x40, 16)), IntelHex(0x0010, Daten(0x50, 3)), IntelHex(0, new byte[0], 1)
+        };
+
+        // One S2 record for the internal flash, eight consecutive S3 records for the external one.
+        public static readonly string[] Hauptdatei = new[] { SRecord("S0", 0, Encoding.ASCII.GetBytes("COMMANDER")), SRecord("S2", 0x0F0000, Daten(0, 16)) }
+            .Concat(Enumerable.Range(0, 8).Select(i => SRecord("S3", 0x01000000 + 16 * i, Daten(i, 16))))
+            .Concat(new[] { SRecord("S7", 0, new byte[0]) }).ToArray();
+
+        public static void SchreibeUpdateDateien()
+        {
+            SchreibeVcu("COMMANDER1.VCU", Gleisdatei);
+            SchreibeVcu("COMMANDER2.VCU", Touchdatei);
+            SchreibeVcu("COMMANDER3.VCU", Hauptdatei);
+        }
+
+        public static void LoescheUpdateDateien()
+        {
+            foreach (string datei in Directory.GetFiles(Programmordner, "COMMANDER*.*"))
+                File.Delete(datei);
+        }
+    }
+
+    /// <summary>
+    /// A socat pseudo-terminal pair: one end linked in the working folder under the name the
+    /// program or the FTDI stand-in opens, the other given to the device stand-in, if started.
+    /// </summary>
+    sealed class Kabel : IDisposable
+    {
+        readonly Process socat, geraet;
+        readonly StringBuilder empfangen = new StringBuilder();
+        readonly string programmSeite, geraeteSeite;
+
+        public Kabel(string programmSeite, bool mitGeraet = true)
+        {
+            this.programmSeite = Path.GetFullPath(programmSeite);
+            geraeteSeite = this.programmSeite + ".geraet";
+            socat = Process.Start(new ProcessStartInfo("socat",
+                "PTY,link=" + this.programmSeite + ",raw,echo=0 PTY,link=" + geraeteSeite + ",raw,echo=0") { UseShellExecute = false });
+            for (int i = 0; i < 100 && !(File.Exists(this.programmSeite) && File.Exists(geraeteSeite)); i++)
+                Thread.Sleep(50);
+            if (!mitGeraet)
+                return;
+            var start = new ProcessStartInfo("mono", "Geraet.exe " + geraeteSeite + " 4711 2.31 1.7 1.12")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            };
+            geraet = Process.Start(start);
+            geraet.OutputDataReceived += (s, e) => { lock (empfangen) empfangen.AppendLine(e.Data); };
+            geraet.BeginOutputReadLine();
+            for (int i = 0; i < 200 && !Empfangen.Contains("bereit"); i++)
+                Thread.Sleep(50);
+        }
+
+        /// <summary>The lines the device stand-in printed, one per frame.</summary>
+        public string Empfangen
+        {
+            get { lock (empfangen) return empfangen.ToString(); }
+        }
+
+        public List<string> Typen()
+        {
+            return Empfangen.Split('\n').Where(z => z.StartsWith("Typ ")).Select(z => z.Substring(4, 4)).ToList();
+        }
+
+        public void Dispose()
+        {
+            foreach (Process prozess in new[] { geraet, socat })
+                if (prozess != null && !prozess.HasExited)
+                {
+                    prozess.Kill();
+                    prozess.WaitForExit();
+                }
+            File.Delete(programmSeite);
+            File.Delete(geraeteSeite);
+        }
+    }
+}
