@@ -274,7 +274,7 @@ namespace Commander_Updater
         /// <summary>
         /// Reads an Intel-hex file into programmierDateiTouchcontroller, one 'U','T' record per
         /// data line from row 0 on, with no start or end record. With dateiWaehlen false the file
-        /// is Commander2.Temp in the start-up folder. Returns false on the first bad line or if the
+        /// is COMMANDER2.TEMP in the start-up folder. Returns false on the first bad line or if the
         /// file cannot be opened. Every return path re-enables the form.
         /// </summary>
         private bool touchcontrollerDateiOeffnen(bool dateiWaehlen)
@@ -309,8 +309,8 @@ namespace Commander_Updater
             }
             else
             {
-                this.ofdDateiWaehlen.FileName = Application.StartupPath + "\\Commander2.Temp";
-                dateiName = Application.StartupPath + "\\Commander2.Temp";
+                this.ofdDateiWaehlen.FileName = Application.StartupPath + "\\COMMANDER2.TEMP";
+                dateiName = Application.StartupPath + "\\COMMANDER2.TEMP";
                 this.protokoll.WriteLine("Analysiere Updatedatei Commander2.VCU...");
                 this.protokoll.Flush();
             }
@@ -448,7 +448,7 @@ namespace Commander_Updater
 
         /// <summary>
         /// Same reader as touchcontrollerDateiOeffnen, but it writes 'U','G' records into
-        /// programmierDateiGleiscontroller, from Commander1.Temp when no dialog is used. Both share
+        /// programmierDateiGleiscontroller, from COMMANDER1.TEMP when no dialog is used. Both share
         /// the checksum, layout and padding rules.
         /// </summary>
         private bool gleiscontrollerDateiOeffnen(bool dateiWaehlen)
@@ -482,8 +482,8 @@ namespace Commander_Updater
             }
             else
             {
-                this.ofdDateiWaehlen.FileName = System.Windows.Forms.Application.StartupPath + "\\Commander1.Temp";
-                dateiName = System.Windows.Forms.Application.StartupPath + "\\Commander1.Temp";
+                this.ofdDateiWaehlen.FileName = System.Windows.Forms.Application.StartupPath + "\\COMMANDER1.TEMP";
+                dateiName = System.Windows.Forms.Application.StartupPath + "\\COMMANDER1.TEMP";
                 this.protokoll.WriteLine("Analysiere Updatedatei Commander1.VCU...");
                 this.protokoll.Flush();
             }
