@@ -60,14 +60,9 @@ namespace Commander_Updater
 						i = 2;
 						break;
 						
-					case 2:	// Led und Poti nicht an den Grcon senden
+					case 2:	// Nachricht senden
 						try {
-							// Messages of type 70 are never written to the port, but the method
-							// still waits for a reply as if they had been sent.
-							if(nachricht[1] != 70)
-							{
-								comPort.Write(nachricht, 0, (int)nachricht[2]);
-							}
+							comPort.Write(nachricht, 0, (int)nachricht[2]);
 						}
 						catch(System.IO.IOException ex)
 						{
