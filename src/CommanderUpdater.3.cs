@@ -13,9 +13,9 @@ namespace Commander_Updater
         /// <summary>
         /// Loads the main-controller S-record file into programmierDateiHauptcontroller, then packs
         /// runs of consecutive 16-byte data records into longer command rows. It returns false on
-        /// an empty file name, a missing file or an IOException. A checksum or address error only
-        /// stops the read loop; the method still runs the merge pass and returns true.
-        /// updateDateiHauptcontrollerVorhanden becomes true only on the final success path.
+        /// an empty file name, a missing file, an IOException, or a checksum or address error,
+        /// which stops the read loop. updateDateiHauptcontrollerVorhanden becomes true only on the
+        /// final success path.
         /// </summary>
         private bool hauptcontrollerDateiOeffnen(bool dateiWaehlen)
         {
@@ -371,6 +371,13 @@ namespace Commander_Updater
                 protokoll.Flush();
                 lblProgrammierSchritt.Text = "Update Datei 3/3 konnte nicht gelesen werden.";
                 this.Refresh();
+                return false;
+            }
+
+            if (alles_ok == false)
+            {
+                lblProgrammierSchritt.Text = "Update Datei 3/3 ist nicht Ok.";
+                this.Enabled = true;
                 return false;
             }
 
