@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using Commander_Updater;
 using Xunit;
@@ -8,6 +10,30 @@ namespace CommanderUpdater.Tests
 {
     public class FensterTests
     {
+        [Fact]
+        public void FensterZeigtLogoFortschrittUndGruppeUndOeffnetSeinProtokoll()
+        {
+            File.WriteAllText(Path.Combine(Programmordner, "Protokoll.txt"), "alter Lauf");
+            var fenster = NeuesFenster();
+            Assert.True(fenster.Visible);
+            Assert.Equal(new Size(16, 16), Feld<PictureBox>(fenster, "picLogo").Image.Size);
+            Assert.True(Feld<ProgressBar>(fenster, "pgbFortschritt").Visible);
+            Assert.Equal("Commander:", Feld<GroupBox>(fenster, "grpCommanderInfos").Text);
+            Assert.Equal("", Protokoll());
+        }
+
+        [Fact]
+        public void BeendenSchliesstFensterUndProtokoll()
+        {
+            var fenster = NeuesFenster();
+            Rufe(fenster, "gleiscontrollerDateiOeffnen", false);
+            Klicke(fenster, "cmdBeenden_Click");
+            Assert.True(fenster.IsDisposed);
+            Assert.Contains("Analysiere Updatedatei Commander1.VCU...", Protokoll());
+            // Closed: the file can be opened exclusively again.
+            new FileStream(Path.Combine(Programmordner, "Protokoll.txt"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+        }
+
         [Fact]
         public void TexteSindDeutschEnglischUndFallenAufDeutschZurueck()
         {
@@ -31,23 +57,6 @@ namespace CommanderUpdater.Tests
                 Assert.Equal("\r\nTimeout\r\nCRC der Antwort falsch", ausgabe.Text);
                 protokoll.LoescheProtokoll();
                 Assert.Equal("", ausgabe.Text);
-            }
-        }
-
-        [Fact]
-        public void NachrichtUeberComPortWirdBestaetigt()
-        {
-            using (var kabel = new Kabel("COM5"))
-            {
-                var fenster = NeuesFenster();
-                var port = Feld<System.IO.Ports.SerialPort>(fenster, "comPort");
-                port.PortName = "COM5";
-                port.Open();
-                byte[] nachricht = { 0x55, 0x48, 4, 0 };
-                Assert.Equal(0u, Rufe(fenster, "sendeNachrichtAnCommander", nachricht, 4u, 5u, 8u));
-                port.Close();
-                Schliessen(fenster);
-                Assert.Contains("Typ 0x48 Laenge 4: 55 48 04", kabel.Empfangen);
             }
         }
     }

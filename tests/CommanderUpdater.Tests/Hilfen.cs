@@ -45,20 +45,24 @@ namespace CommanderUpdater.Tests
             Rufe(fenster, handler, fenster, EventArgs.Empty);
         }
 
-        /// <summary>The form as the program builds it, with the automatic start-up held back.</summary>
+        static Commander_Updater.CommanderUpdater letztesFenster;
+
+        /// <summary>
+        /// The form as the program builds it, with the automatic start-up held back. The form of
+        /// the test before is closed first, so its log file is free again.
+        /// </summary>
         public static Commander_Updater.CommanderUpdater NeuesFenster()
         {
-            var fenster = new Commander_Updater.CommanderUpdater();
+            if (letztesFenster != null)
+            {
+                Feld<StreamWriter>(letztesFenster, "protokoll").Dispose();
+                letztesFenster.Dispose();
+            }
+            var fenster = letztesFenster = new Commander_Updater.CommanderUpdater();
             Feld<Timer>(fenster, "tmrStarten").Enabled = false;
             fenster.Show();
             Application.DoEvents();
             return fenster;
-        }
-
-        public static void Schliessen(Commander_Updater.CommanderUpdater fenster)
-        {
-            Feld<StreamWriter>(fenster, "protokoll").Dispose();
-            fenster.Dispose();
         }
 
         public static string Programmordner
@@ -247,6 +251,7 @@ namespace CommanderUpdater.Tests
 
         public List<string> Typen()
         {
+            Thread.Sleep(300);
             return Empfangen.Split('\n').Where(z => z.StartsWith("Typ ")).Select(z => z.Substring(4, 4)).ToList();
         }
 
