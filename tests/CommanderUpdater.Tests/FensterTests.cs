@@ -13,7 +13,6 @@ namespace CommanderUpdater.Tests
         [Fact]
         public void FensterZeigtLogoFortschrittUndGruppeUndOeffnetSeinProtokoll()
         {
-            File.WriteAllText(Path.Combine(Programmordner, "Protokoll.txt"), "alter Lauf");
             var fenster = NeuesFenster();
             Assert.True(fenster.Visible);
             Assert.Equal(new Size(16, 16), Feld<PictureBox>(fenster, "picLogo").Image.Size);

@@ -40,6 +40,11 @@ namespace CommanderUpdater.Tests
             return (T)ziel.GetType().GetField(name, Alle).GetValue(ziel);
         }
 
+        public static void Setze(object ziel, string name, object wert)
+        {
+            ziel.GetType().GetField(name, Alle).SetValue(ziel, wert);
+        }
+
         public static void Klicke(Commander_Updater.CommanderUpdater fenster, string handler)
         {
             Rufe(fenster, handler, fenster, EventArgs.Empty);
