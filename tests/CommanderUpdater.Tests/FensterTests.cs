@@ -39,7 +39,7 @@ namespace CommanderUpdater.Tests
             Type typ = typeof(frmFehlerprotokoll).Assembly.GetType("Commander_Updater.Texte");
             object texte = Activator.CreateInstance(typ);
             Assert.Equal("Fehler...", Rufe(texte, "getTextFehler"));
-            Rufe(texte, "setzeSprache", 1);
+            Rufe(texte, "setzeSprache", typ.GetField("SPRACHE_ENGLISCH").GetValue(null));
             Assert.Equal("Error...", Rufe(texte, "getTextFehler"));
             Rufe(texte, "setzeSprache", 99);
             Assert.Equal("Fehler...", Rufe(texte, "getTextFehler"));
