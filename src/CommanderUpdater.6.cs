@@ -186,14 +186,14 @@ namespace Commander_Updater
             byte[] nachricht = new byte[260];
 
             comPortCommander = 0;
+            if (comPort.IsOpen)
+            {
+                comPort.Close();
+            }
             for (int port = 1; port <= COMPORTS_ANZAHL_DURCHSUCHEN && comPortCommander == 0; port++)
             {
                 try
                 {
-                    if (comPort.IsOpen)
-                    {
-                        comPort.Close();
-                    }
                     comPort.PortName = "COM" + port;
                     comPort.Open();
                 }
@@ -234,9 +234,13 @@ namespace Commander_Updater
             }
             FTDI.FT_DEVICE_INFO_NODE[] geraete = new FTDI.FT_DEVICE_INFO_NODE[anzahlGeraete];
             ftdiStatus = myFTDIDevices.GetDeviceList(geraete);
+            if (ftdiStatus != FTDI.FT_STATUS.FT_OK)
+            {
+                return;
+            }
             foreach (FTDI.FT_DEVICE_INFO_NODE geraet in geraete)
             {
-                if (ftdiStatus != FTDI.FT_STATUS.FT_OK || myFTDIDevices.OpenBySerialNumber(geraet.SerialNumber) != FTDI.FT_STATUS.FT_OK)
+                if (myFTDIDevices.OpenBySerialNumber(geraet.SerialNumber) != FTDI.FT_STATUS.FT_OK)
                 {
                     continue;
                 }
