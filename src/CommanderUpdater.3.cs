@@ -13,7 +13,7 @@ namespace Commander_Updater
         /// <summary>
         /// Loads the main-controller S-record file into programmierDateiHauptcontroller, then packs
         /// runs of consecutive 16-byte data records into longer command rows. It returns false on
-        /// an empty file name, a missing file, an IOException, or a checksum or address error,
+        /// an empty file name, a missing file, a read error, or a checksum or address error,
         /// which stops the read loop. updateDateiHauptcontrollerVorhanden becomes true only on the
         /// final success path.
         /// </summary>
@@ -364,12 +364,13 @@ namespace Commander_Updater
                 }
                 }
             }
-            catch (IOException e1)
+            catch (Exception e1)
             {
                 lblSchritt.Text = "Die Datei konnte nicht gelesen werden:" + e1.Message + ".";
                 protokoll.WriteLine("Die Datei konnte nicht gelesen werden: " + e1.Message + ".");
                 protokoll.Flush();
                 lblProgrammierSchritt.Text = "Update Datei 3/3 konnte nicht gelesen werden.";
+                this.Enabled = true;
                 this.Refresh();
                 return false;
             }
@@ -381,16 +382,18 @@ namespace Commander_Updater
                 return false;
             }
 
-            // After reading, one more 0x4d row is added for the sector of the last row. Its
-            // address is rebuilt from bytes 3 to 6 of that row, which assumes the row has the 0x45
-            // layout. If no row was written, programmier_zeile is 0 and the index -1 throws.
-            if (chbExternesFlashKeinUpdate.Checked == true)
+            // After reading, one more 0x4d row is added for the sector of the last 0x45 row. Its
+            // address is rebuilt from bytes 3 to 6 of that row. Without a 0x45 row none is added.
+            e = programmier_zeile - 1;
+            while ((e >= 0) && (programmierDateiHauptcontroller[e, 1] != 0x45))
+                e--;
+            if ((chbExternesFlashKeinUpdate.Checked == true) && (e >= 0))
             {
                 // erste Adresse herausfinden, im externer Speicher alle Daten ersetzt, nur beginnend bei der ersten, weil kein PAGE-Show Command für Adressen direkt vorher gibt, die Adresse um 0x10 inkrementiert wird ..
-                adresse = programmierDateiHauptcontroller[programmier_zeile - 1, 3];
-                adresse = adresse * 256 + programmierDateiHauptcontroller[programmier_zeile - 1, 4];
-                adresse = adresse * 256 + programmierDateiHauptcontroller[programmier_zeile - 1, 5];
-                adresse = adresse * 256 + programmierDateiHauptcontroller[programmier_zeile - 1, 6];
+                adresse = programmierDateiHauptcontroller[e, 3];
+                adresse = adresse * 256 + programmierDateiHauptcontroller[e, 4];
+                adresse = adresse * 256 + programmierDateiHauptcontroller[e, 5];
+                adresse = adresse * 256 + programmierDateiHauptcontroller[e, 6];
 
                 i = 0;
                 while (i < ANZAHL_SEKTOREN_EXTERNES_FLASH)

@@ -39,9 +39,9 @@ namespace Commander_Updater
                     case 1:
                         // The scan and the countdown work the same way as in
                         // hauptControllerProgrammieren. Rows with 0x4B in column 0 at the top are
-                        // skipped, and at least one used row must exist.
+                        // skipped; without a used row nothing is sent.
                         zeile = 399999;
-                        while (programmierDateiHauptcontroller[zeile, 0] == 0x4B)
+                        while ((zeile >= 0) && (programmierDateiHauptcontroller[zeile, 0] == 0x4B))
                             zeile--;
                         zeile = zeile + 1;
 
@@ -267,10 +267,9 @@ namespace Commander_Updater
                         // where the used part ends: trailing rows with 0x4B in column 0 are
                         // counted as unused. For example, if rows 0 to 999 are used and every row
                         // from 1000 on holds 0x4B, zeile becomes 1000 and rows 999 down to 0 are
-                        // sent. At least one row must differ from 0x4B in column 0, or the index
-                        // runs below zero.
+                        // sent. If every row holds 0x4B, zeile becomes 0 and nothing is sent.
                         zeile = 399999;
-                        while (programmierDateiHauptcontroller[zeile, 0] == 0x4B)
+                        while ((zeile >= 0) && (programmierDateiHauptcontroller[zeile, 0] == 0x4B))
                             zeile--;
                         zeile = zeile + 1;
 
@@ -629,9 +628,9 @@ namespace Commander_Updater
         private Boolean gleisDateiKonvertieren()
         {
             // Reads COMMANDER1.VCU record by record and writes each decoded record as one text
-            // line to COMMANDER1.TEMP. It returns false only when the source file is missing or an
-            // old temp file cannot be deleted. Read errors are caught, reported, and still end
-            // with true.
+            // line to COMMANDER1.TEMP. It returns false when the source file is missing, an old
+            // temp file cannot be deleted, or reading or decoding fails; read errors are also
+            // reported.
             UInt16 nummer = 0;
             Int64 zeilenNummer = 0;
             String nummerAlsText;
@@ -692,7 +691,8 @@ namespace Commander_Updater
             // Lesen und Konvertieren der Datei...
             try
             {
-                using (StreamReader Datei1In = new StreamReader(Datei1))
+                // Latin-1 liest jedes Byte als ein Zeichen, auch die verschlüsselten Bytes ab 0x80.
+                using (StreamReader Datei1In = new StreamReader(Datei1, System.Text.Encoding.GetEncoding(28591), false))
                 {
                     using (StreamWriter Datei1Out = new StreamWriter(Datei1Temp))
                     {
@@ -814,6 +814,7 @@ namespace Commander_Updater
                 MessageBox.Show("Fehler beim Lesen der Updatedatei COMMANDER1.VCU. Fehlerbeschreibung: " + e.Message, "Fehler...", MessageBoxButtons.OK);
                 protokoll.WriteLine("Fehler beim Lesen der Updatedatei COMMANDER1.VCU: " + e.Message + ".");
                 protokoll.Flush();
+                return false;
             }
             catch (Exception e)
             {
@@ -821,6 +822,7 @@ namespace Commander_Updater
                 MessageBox.Show("Fehler beim Einlesen der Updatedatei COMMANDER1.VCU. Fehlerbeschreibung: " + e.Message, "Fehler...", MessageBoxButtons.OK);
                 protokoll.WriteLine("Fehler beim Einlesen der Updatedatei 2." + e.Message + ".");
                 protokoll.Flush();
+                return false;
             }
             lblSchritt.Text = "GLEIS EINLESEN";
             return true;
@@ -832,8 +834,8 @@ namespace Commander_Updater
         private Boolean touchDateiKonvertieren()
         {
             // Does the same conversion as gleisDateiKonvertieren, for COMMANDER2.VCU into
-            // COMMANDER2.TEMP. It has the same return rule: false only for a missing source file
-            // or a temp file that cannot be deleted.
+            // COMMANDER2.TEMP. It has the same return rule: false for a missing source file, a
+            // temp file that cannot be deleted, or a read or decoding error.
             UInt16 nummer = 0;
             Int64 zeilenNummer = 0;
             String nummerAlsText;
@@ -890,7 +892,8 @@ namespace Commander_Updater
             // Lesen und Konvertieren der Datei...
             try
             {
-                using (StreamReader Datei1In = new StreamReader(Datei2))
+                // Latin-1 liest jedes Byte als ein Zeichen, auch die verschlüsselten Bytes ab 0x80.
+                using (StreamReader Datei1In = new StreamReader(Datei2, System.Text.Encoding.GetEncoding(28591), false))
                 {
                     using (StreamWriter Datei1Out = new StreamWriter(Datei2Temp))
                     {
@@ -993,6 +996,7 @@ namespace Commander_Updater
                 MessageBox.Show("Fehler beim Lesen der Updatedatei COMMANDER2.VCU. Fehlerbeschreibung: " + e.Message, "Fehler...", MessageBoxButtons.OK);
                 protokoll.WriteLine("Fehler beim Leser der Updatedatei: " + e.Message + ".");
                 protokoll.Flush();
+                return false;
             }
             catch (Exception e)
             {
@@ -1000,6 +1004,7 @@ namespace Commander_Updater
                 MessageBox.Show("Fehler beim Einlesen der Updatedatei COMMANDER2.VCU. Fehlerbeschreibung: " + e.Message, "Fehler...", MessageBoxButtons.OK);
                 protokoll.WriteLine("Fehler beim Einlesen der Updatedatei: " + e.Message + ".");
                 protokoll.Flush();
+                return false;
             }
             lblSchritt.Text = "TOUCH EINLESEN";
             return true;

@@ -11,8 +11,8 @@ namespace Commander_Updater
         /// <summary>
         /// Decodes COMMANDER3.VCU line by line into COMMANDER3.TEMP. Each record is a header ending
         /// in ':', a length byte, one skipped byte, and the data characters. Any existing temp file
-        /// is deleted first, and the method returns false only when the source is missing or the
-        /// old temp file cannot be deleted.
+        /// is deleted first, and the method returns false when the source is missing, the old temp
+        /// file cannot be deleted, or reading or decoding fails.
         /// </summary>
         private bool hauptcontrollerDateiKonvertieren()
         {
@@ -54,7 +54,8 @@ namespace Commander_Updater
             }
             try
             {
-                using (StreamReader streamReader = new StreamReader(updateDatei))
+                // Latin-1 liest jedes Byte als ein Zeichen, auch die verschlüsselten Bytes ab 0x80.
+                using (StreamReader streamReader = new StreamReader(updateDatei, System.Text.Encoding.GetEncoding(28591), false))
                 using (StreamWriter streamWriter = new StreamWriter(tempDatei))
                 {
                     zeilenZaehler = 0L;
@@ -167,6 +168,7 @@ namespace Commander_Updater
                 MessageBox.Show("Fehler beim Lesen der Updatedatei COMMANDER3.VCU. Fehlerbeschreibung: " + ex2.Message, "Fehler...", MessageBoxButtons.OK);
                 protokoll.WriteLine("Fehler biem Lesen der Updatedatei COMMANDER3.VCU: " + ex2.Message + ".");
                 protokoll.Flush();
+                return false;
             }
             catch (Exception ex3)
             {
@@ -174,6 +176,7 @@ namespace Commander_Updater
                 MessageBox.Show("Fehler beim Einlesen der Updatedatei 3. Fehlerbeschreibung: " + ex3.Message, "Fehler...", MessageBoxButtons.OK);
                 protokoll.WriteLine("Fehler beim Einlesen der Updatedatei 3:" + ex3.Message + ".");
                 protokoll.Flush();
+                return false;
             }
             lblSchritt.Text = "Fujitsu EINLESEN";
             protokoll.WriteLine("Lesen der Updatedatei COMMANDER3.VCU fertig.");

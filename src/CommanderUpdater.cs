@@ -275,7 +275,7 @@ namespace Commander_Updater
         /// Reads an Intel-hex file into programmierDateiTouchcontroller, one 'U','T' record per
         /// data line from row 0 on, with no start or end record. With dateiWaehlen false the file
         /// is COMMANDER2.TEMP in the start-up folder. Returns false on the first bad line or if the
-        /// file cannot be opened. Every return path re-enables the form.
+        /// file cannot be opened. Every return path re-enables the form and closes the file.
         /// </summary>
         private bool touchcontrollerDateiOeffnen(bool dateiWaehlen)
         {
@@ -393,6 +393,7 @@ namespace Commander_Updater
                         // Checksumme ungleich
                         this.protokoll.WriteLine("Falscher Checksumme in Zeile " + programmierZeile.ToString() + " gefunden.");
                         this.Enabled = true;
+                        inputStream.Close();
                         return false;
                     }
                     // Nur Datenzeilen speichern. In den ersten 2 Stellen steht die Bytezahl in HEX.
@@ -436,9 +437,11 @@ namespace Commander_Updater
                     this.protokoll.WriteLine("Updatedatei nicht OK, falschen Datensatz gefunden.");
                     this.protokoll.Flush();
                     this.Enabled = true;
+                    inputStream.Close();
                     return false;
                 }
             }
+            inputStream.Close();
             this.pgbFortschritt.Value = this.pgbFortschritt.Maximum;
             this.Enabled = true;
             this.lblProgrammierSchritt.Text = "Analysiere Update Datei 2... Ergebnis OK";
@@ -562,6 +565,7 @@ namespace Commander_Updater
                         // Checksumme ungleich
                         this.protokoll.WriteLine("Falscher Checksumme in Zeile " + programmierZeile.ToString() + " gefunden.");
                         this.Enabled = true;
+                        inputStream.Close();
                         return false;
                     }
                     // Nur Datenzeilen speichern. In den ersten 2 Stellen steht die Bytezahl in HEX.
@@ -599,9 +603,11 @@ namespace Commander_Updater
                     this.protokoll.WriteLine("Updatedatei nicht OK, falschen Datensatz gefunden.");
                     this.protokoll.Flush();
                     this.Enabled = true;
+                    inputStream.Close();
                     return false;
                 }
             }
+            inputStream.Close();
             this.pgbFortschritt.Value = this.pgbFortschritt.Maximum;
             this.Enabled = true;
             this.lblProgrammierSchritt.Text = "Analysiere Update Datei 1... Ergebnis OK";

@@ -40,6 +40,51 @@ namespace CommanderUpdater.Tests
         }
 
         [Fact]
+        public void SektorzeileAmEndeNenntDenSektorDerLetztenExternenZeile()
+        {
+            var fenster = NeuesFenster();
+            var haupt = Feld<byte[,]>(fenster, "programmierDateiHauptcontroller");
+            // An S3 row in the second sector, then an S2 row for the internal flash.
+            Assert.True(HauptdateiLesen(fenster, new[] { SRecord("S3", 0x01010000, Daten(0, 16)), Hauptdatei[1] }));
+            Assert.Equal(new byte[] { 0x45, 0x44, 0x4D }, new[] { haupt[0, 1], haupt[1, 1], haupt[2, 1] });
+            Assert.Equal(new byte[] { 0x01, 0x01, 0x00, 0x10 }, new[] { haupt[2, 3], haupt[2, 4], haupt[2, 5], haupt[2, 6] });
+
+            // Nothing to flash: no rows, and no sector row either.
+            Assert.True(HauptdateiLesen(fenster, new[] { Hauptdatei.First(), Hauptdatei.Last() }));
+            Assert.Equal(0x4B, haupt[0, 0]);
+        }
+
+        [Fact]
+        public void GesperrteDateienWerdenAlsFehlerGemeldet()
+        {
+            SchreibeUpdateDateien();
+            using (var dialoge = new Dialoge())
+            {
+                var fenster = NeuesFenster();
+                string[] wandler = { "gleisDateiKonvertieren", "touchDateiKonvertieren", "hauptcontrollerDateiKonvertieren" };
+                for (int datei = 1; datei <= 3; datei++)
+                    using (Gesperrt("COMMANDER" + datei + ".VCU"))
+                        Assert.False((bool)Rufe(fenster, wandler[datei - 1]));
+                Assert.Equal(3, dialoge.Texte.Count);
+
+                // Chosen by hand: the form is usable again after the error.
+                string hand = Path.Combine(Programmordner, "haupt.mhx");
+                File.WriteAllLines(hand, Hauptdatei);
+                dialoge.Dateiname = hand;
+                using (Gesperrt("haupt.mhx"))
+                    Klicke(fenster, "cmdHauptcontrollerDateiOeffnen_Click");
+                Assert.False(Feld<bool>(fenster, "updateDateiHauptcontrollerVorhanden"));
+                Assert.True(fenster.Enabled);
+                Assert.Equal("Die Updatedatei enthält Fehler. Bitte laden Sie das Update erneut herunter und versuchen es dann noch einmal.", dialoge.Texte.Last());
+            }
+        }
+
+        static FileStream Gesperrt(string name)
+        {
+            return new FileStream(Path.Combine(Programmordner, name), FileMode.Open, FileAccess.ReadWrite, FileShare.None);
+        }
+
+        [Fact]
         public void HauptcontrollerMitInternemFlashWirdUeberComPortProgrammiert()
         {
             using (var kabel = new Kabel("COM4"))
@@ -47,6 +92,9 @@ namespace CommanderUpdater.Tests
                 var fenster = NeuesFenster();
                 Assert.True(HauptdateiLesen(fenster, Hauptdatei));
                 Feld<SerialPort>(fenster, "comPort").PortName = "COM4";
+                Assert.Equal(0u, Rufe(fenster, "hauptControllerProgrammieren"));
+                // A file without rows: nothing is sent.
+                Assert.True(HauptdateiLesen(fenster, new[] { Hauptdatei.First(), Hauptdatei.Last() }));
                 Assert.Equal(0u, Rufe(fenster, "hauptControllerProgrammieren"));
                 Feld<SerialPort>(fenster, "comPort").Close();
                 Assert.Equal(new[] { "0x4D", "0x45", "0x45", "0x44", "0x4C", "0x46" }, kabel.Typen());

@@ -143,16 +143,15 @@ namespace CommanderUpdater.Tests
         /// Encodes text lines as the converters decode them: one leading character, then per
         /// record a header character, the decimal record number and ':', the length, one spare
         /// byte, the text XORed with the table entry that the number selects, and three fillers.
-        /// Numbers whose key has bit 7 set are skipped, so every character stays ASCII.
+        /// Numbers start at 32: the keys of 32 to 47 have bit 7 set, so the file holds bytes of
+        /// 0x80 and above, as real update files do.
         /// </summary>
         public static void SchreibeVcu(string name, IEnumerable<string> zeilen)
         {
             var text = new StringBuilder("X");
-            int nummer = 1;
+            int nummer = 32;
             foreach (string zeile in zeilen)
             {
-                while (tabelle[(nummer >> 8) ^ (nummer & 0xFF)] >= 0x80)
-                    nummer++;
                 byte schluessel = tabelle[(nummer >> 8) ^ (nummer & 0xFF)];
                 text.Append('#').Append(nummer).Append(':').Append((char)zeile.Length).Append(' ');
                 foreach (char zeichen in zeile)
@@ -160,7 +159,15 @@ namespace CommanderUpdater.Tests
                 text.Append("zzz");
                 nummer++;
             }
-            File.WriteAllText(Path.Combine(Programmordner, name), text.ToString(), Encoding.ASCII);
+            File.WriteAllBytes(Path.Combine(Programmordner, name), text.ToString().Select(zeichen => (byte)zeichen).ToArray());
+        }
+
+        public static byte Crc(byte[] daten, int laenge)
+        {
+            byte crc = 0;
+            for (int i = 0; i < laenge; i++)
+                crc = tabelle[crc ^ daten[i]];
+            return crc;
         }
 
         public static string IntelHex(int adresse, byte[] daten, int typ = 0)

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -24,6 +25,9 @@ namespace CommanderUpdater.Tests
                 var fenster = NeuesFenster();
                 Klicke(fenster, "tmrStarten_Tick");
                 Assert.Empty(dialoge.Texte);
+                // The readers have closed their files: each can be opened exclusively.
+                foreach (string datei in new[] { "COMMANDER1.TEMP", "COMMANDER2.TEMP" })
+                    new FileStream(Path.Combine(Programmordner, datei), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
 
                 Assert.True(Feld<bool>(fenster, "updateDateiGleiscontrollerVorhanden"));
                 Assert.True(Feld<bool>(fenster, "updateDateiTouchcontrollerVorhanden"));
