@@ -427,8 +427,13 @@ namespace Commander_Updater
 				{
 					case 1:
 						// Every restart through step 1 uses up one Program Enable attempt,
-						// including restarts caused by failed data lines.
+						// including restarts caused by failed data lines; with none left the run
+						// ends.
 						anzahlWiederholungProgEnable--;
+						if(anzahlWiederholungProgEnable < 0)
+						{
+							return SENDE_FEHLER_KEINE_VERSUCHE_MEHR;
+						}
 						anzahlWiederholungDatenUebertragen = 3;
 						programmierzeile = 0;
 						
@@ -579,9 +584,8 @@ namespace Commander_Updater
 								}
 								break;
 
-							// Any other error restarts at step 1 without first checking the
-							// remaining attempts; the check happens there only if the new Program
-							// Enable also fails.
+							// Any other error restarts at step 1, which checks the remaining
+							// attempts.
 							default:
 								protokoll.WriteLine("Fehler beim Übertragen der Daten: " + antwortStatus.ToString());
 								protokoll.Flush();
@@ -603,9 +607,14 @@ namespace Commander_Updater
 							case 0:
 								i = 1000;
 								break;
-							// A CRC error on the end message leaves i at 300, so the end message
-							// is resent with no limit.
+							// A CRC error on the end message resends it, three sends in all, then
+							// the run starts over at step 1.
 							case 5:
+								anzahlWiederholungDatenUebertragen--;
+								if(anzahlWiederholungDatenUebertragen <= 0)
+								{
+									i = 1;
+								}
 								break;
 							default:
 								protokoll.WriteLine("Fehler beim Programmieren Ende: " + antwortStatus.ToString());
@@ -647,6 +656,10 @@ namespace Commander_Updater
 				{
 					case 1:
 						anzahlWiederholungProgEnable--;
+						if(anzahlWiederholungProgEnable < 0)
+						{
+							return SENDE_FEHLER_KEINE_VERSUCHE_MEHR;
+						}
 						anzahlWiederholungDatenUebertragen = 3;
 						programmierzeile = 0;
 						
@@ -782,6 +795,11 @@ namespace Commander_Updater
 								i = 1000;
 								break;
 							case 5:
+								anzahlWiederholungDatenUebertragen--;
+								if(anzahlWiederholungDatenUebertragen <= 0)
+								{
+									i = 1;
+								}
 								break;
 							default:
 								protokoll.WriteLine("Fehler beim Programmieren Ende: " + antwortStatus.ToString());

@@ -586,6 +586,8 @@ namespace Commander_Updater
                 this.Enabled = false;
                 MessageBox.Show("Fehler beim Programmieren des Controllers 1 / 3.\r\nDas Update wurde abgebrochen.\n\rBitte starten Sie das Update erneut.", "Fehler...", MessageBoxButtons.OK);
                 this.Enabled = true;
+                cmdCommanderUpdateStarten.Visible = true;
+                cmdBeenden.Visible = true;
                 return;
             }
             ergebnis = touchControllerProgrammieren();
@@ -596,6 +598,8 @@ namespace Commander_Updater
                 this.Enabled = false;
                 MessageBox.Show("Fehler beim Programmieren des Controllers 2 / 3.\r\nDas Update wurde abgebrochen.\n\rBitte starten Sie das Update erneut.", "Fehler...", MessageBoxButtons.OK);
                 this.Enabled = true;
+                cmdCommanderUpdateStarten.Visible = true;
+                cmdBeenden.Visible = true;
                 return;
             }
             ergebnis = hauptControllerProgrammieren();
@@ -606,6 +610,8 @@ namespace Commander_Updater
                 this.Enabled = false;
                 MessageBox.Show("Fehler beim Programmieren des Controllers 3 / 3.\r\nDas Update wurde abgebrochen.\n\rBitte starten Sie das Update erneut.", "Fehler...", MessageBoxButtons.OK);
                 this.Enabled = true;
+                cmdCommanderUpdateStarten.Visible = true;
+                cmdBeenden.Visible = true;
                 return;
             }
 

@@ -190,8 +190,8 @@ namespace Commander_Updater
         /// Sends one framed message to the device and waits for its reply, driven by a state
         /// machine that runs until the state is 1000. The result is the reply's fourth byte on
         /// success. Otherwise it is 1 for a timeout after all retries, 3 for a wrong reply length,
-        /// 5 for a wrong reply checksum, 4 for a wrong reply type, and 201 when the connection
-        /// could not be restored.
+        /// 5 for a wrong reply checksum, 4 for a wrong reply type, 200 for an exception in a state,
+        /// and 201 when the connection could not be restored.
         /// </summary>
         private uint sendeNachrichtAnCommanderDLL(byte[] nachricht, uint laengeDerNachricht, uint laengeDerAntwort, uint intervallTimeout)
         {
@@ -531,9 +531,10 @@ namespace Commander_Updater
                 }
                 catch (Exception ex)
                 {
-                    // Exceptions are only logged. sendeStatus is left unchanged, so the same state
-                    // runs again on the next pass of the loop.
+                    // An exception in a state is logged and ends the message with 200.
                     myFehlerprotokoll.FehlerEintragen("Programmfehler: " + ex.Message);
+                    ergebnis = 200u;
+                    sendeStatus = 1000u;
                 }
             }
             return ergebnis;

@@ -304,6 +304,8 @@ namespace Commander_Updater
                     this.Enabled = false;
                     MessageBox.Show(meldung + "\n\rBitte starten Sie das Update erneut.", "Fehler...", MessageBoxButtons.OK);
                     this.Enabled = true;
+                    cmdStarteUpdate.Visible = true;
+                    cmdBeenden.Visible = true;
                     return;
                 }
             }

@@ -822,6 +822,8 @@ namespace Commander_Updater
                     zeile[1] = (byte)'V';
                     zeile[2] = 4;
                     ret = this.sendeNachrichtAnCommander(zeile, 4, 5, 10);
+                    // Wie bei einer Zeile: drei Sendungen, dann Neustart über Zustand 1.
+                    anzahlWiederholungen--;
                     switch (ret)
                     {
                         case 0:
@@ -831,7 +833,7 @@ namespace Commander_Updater
                             if (anzahlWiederholungen > 0)
                             {
                                 // Row i still starts with 'K', so state 200 passes straight back
-                                // to 300 and the end message is sent again.
+                                // to 300 and the end message is sent again, three times in all.
                                 status = 200;
                                 break;
                             }
@@ -1000,6 +1002,8 @@ namespace Commander_Updater
                     zeile[1] = (byte)'V';
                     zeile[2] = 4;       // Paketlänge
                     ret = this.sendeNachrichtAnCommanderDLL(zeile, 4, 5, 10);
+                    // Wie bei einer Zeile: drei Sendungen, dann Neustart über Zustand 1.
+                    anzahlWiederholungen--;
                     switch (ret)
                     {
                         case 0:

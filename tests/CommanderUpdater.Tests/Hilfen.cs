@@ -75,6 +75,15 @@ namespace CommanderUpdater.Tests
             get { return Application.StartupPath; }
         }
 
+        /// <summary>
+        /// Ends the test run if the test is still going after the given time: a hang in the
+        /// program's loops then fails the run instead of holding it up.
+        /// </summary>
+        public static IDisposable Wache(int sekunden = 120)
+        {
+            return new System.Threading.Timer(z => { Console.Error.WriteLine("Test haengt nach " + sekunden + " s"); Environment.Exit(1); }, null, sekunden * 1000, Timeout.Infinite);
+        }
+
         public static string Protokoll()
         {
             using (var leser = new StreamReader(new FileStream(Path.Combine(Programmordner, "Protokoll.txt"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
@@ -253,6 +262,44 @@ namespace CommanderUpdater.Tests
             geraet.BeginOutputReadLine();
             for (int i = 0; i < 200 && !Empfangen.Contains("bereit"); i++)
                 Thread.Sleep(50);
+        }
+
+        /// <summary>
+        /// The test itself answers on the device's end: every frame with a 5-byte reply whose
+        /// status is status(type), or whose CRC is wrong where that gives -1.
+        /// </summary>
+        public Kabel(string programmSeite, Func<byte, int> status) : this(programmSeite, false)
+        {
+            new Thread(() =>
+            {
+                try
+                {
+                    using (var ein = new FileStream(geraeteSeite, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1))
+                    using (var aus = new FileStream(geraeteSeite, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1))
+                    {
+                        var rahmen = new byte[256];
+                        Func<byte> lies = () => { int zeichen = ein.ReadByte(); if (zeichen < 0) throw new IOException(); return (byte)zeichen; };
+                        while (true)
+                        {
+                            if ((rahmen[0] = lies()) != 0x55)
+                                continue;
+                            rahmen[1] = lies();
+                            rahmen[2] = lies();
+                            for (int i = 3; i < rahmen[2]; i++)
+                                rahmen[i] = lies();
+                            lock (empfangen) empfangen.AppendLine("Typ 0x" + rahmen[1].ToString("X2"));
+                            int wert = status(rahmen[1]);
+                            var antwort = new byte[] { 0x55, rahmen[1], 5, (byte)Math.Max(wert, 0), 0 };
+                            antwort[4] = (byte)(Hilfen.Crc(antwort, 4) ^ (wert < 0 ? 0xFF : 0));
+                            aus.Write(antwort, 0, 5);
+                            aus.Flush();
+                        }
+                    }
+                }
+                catch (IOException)
+                {
+                }
+            }) { IsBackground = true }.Start();
         }
 
         /// <summary>The lines the device stand-in printed, one per frame.</summary>

@@ -52,6 +52,18 @@ namespace CommanderUpdater.Tests
                 port.Close();
                 Assert.Contains("Timeout beim Warten auf die Antwort.", Protokoll());
             }
+            // Over FTDI the timeout's log entry reads past a 4-byte message; the message still ends.
+            using (new Kabel("ftdi", mitGeraet: false))
+            using (Wache())
+            {
+                System.Environment.SetEnvironmentVariable("FTDI_GERAETE", "FT4711=" + Path.GetFullPath("ftdi"));
+                var fenster = NeuesFenster();
+                var ftdi = Feld<FTDI>(fenster, "myFTDIDevices");
+                Assert.Equal(FTDI.FT_STATUS.FT_OK, ftdi.OpenBySerialNumber("FT4711"));
+                Assert.Equal(200u, Rufe(fenster, "sendeNachrichtAnCommanderDLL", new byte[] { 0x55, 0x55, 4, 0 }, 4u, 5u, 1u));
+                ftdi.Close();
+                System.Environment.SetEnvironmentVariable("FTDI_GERAETE", null);
+            }
         }
     }
 }
