@@ -197,6 +197,7 @@ namespace Commander_Updater
                     this.protokoll.WriteLine("Fehler Datei konnte nicht gelesen werden: " + err.Message + ".");
                     this.protokoll.Flush();
                     this.Refresh();
+                    inOrdnung = false;
                 }
             }
             if (inOrdnung == true)
@@ -227,7 +228,7 @@ namespace Commander_Updater
             programmierDateiTouchcontroller[programmierZeile, 2] = 2;
             programmierDateiTouchcontroller[programmierZeile, 3] = 1;
             programmierZeile += 1;
-            programmierDateiTouchcontroller[programmierZeile, 4] = messageType;
+            programmierDateiTouchcontroller[programmierZeile - 1, 4] = messageType;
             if(dateiWaehlen == true)
             {
                 programmierZeile += 1;
