@@ -373,8 +373,7 @@ namespace Commander_Updater
 		{
 			UInt32 status;
 			
-			// The main controller button is disabled both before and after programming, so it
-			// stays disabled whatever the result.
+			// The main controller button is disabled while programming and enabled again after it.
 			this.cmdHauptcontrollerProgrammieren.Enabled = false;
 			status = this.touchControllerProgrammieren();
 			if(status == 0)
@@ -385,7 +384,7 @@ namespace Commander_Updater
 			{
 				MessageBox.Show("Beim Programmieren des Touchcontrollers sind Fehler aufgetreten", "Fehler", MessageBoxButtons.OK);
 			}
-			this.cmdHauptcontrollerProgrammieren.Enabled = false;
+			this.cmdHauptcontrollerProgrammieren.Enabled = true;
 		}
 		
 		void cmdGleiscontrollerProgrammieren_Click(object sender, System.EventArgs e)

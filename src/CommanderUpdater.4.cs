@@ -299,11 +299,12 @@ namespace Commander_Updater
                         }
                         catch (UnauthorizedAccessException e)
                         {
-                            // Unlike the other two handlers, this one does not return. Execution
-                            // goes on to line 288 and starts sending.
+                            // A port in use by another program: nothing can be sent, 200.
                             protokoll.WriteLine("ComPort-Fehler: " + e.Message + ".");
                             protokoll.Flush();
                             string meldung = e.Message;    // Zugriffsverweigerung
+                            rueckgabe = 1000;
+                            return 200;
                         }
                         catch (Exception e)
                         {

@@ -362,7 +362,7 @@ namespace Commander_Updater
             {
                 MessageBox.Show("Beim Programmieren des Touchcontrollers sind Fehler aufgetreten", "Fehler", MessageBoxButtons.OK);
             }
-            this.cmdHauptcontrollerProgrammierenDLL.Enabled = false;
+            this.cmdHauptcontrollerProgrammierenDLL.Enabled = true;
         }
 
         private void cmdHauptcontrollerProgrammierenDLL_Click(object sender, EventArgs e)
