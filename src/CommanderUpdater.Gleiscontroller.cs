@@ -37,7 +37,7 @@ namespace Commander_Updater
 						// Byte 2 holds the total message length including the trailing CRC byte,
 						// so the CRC covers bytes 0 to length-2 and is stored at length-1. A
 						// length of 0 would index -1 and throw.
-						nachricht[nachricht[2] - 1] = CRC_BERECHNEN_BYTE(nachricht, (uint)nachricht[2] - 1);
+						nachricht[nachricht[2] - 1] = CRC_BERECHNEN_BYTE(nachricht, nachricht[2] - 1);
 						tmrAntwortTimeout.Enabled = false;
 						// Old bytes left in the input buffer would otherwise be taken as the reply
 						// to this message.
@@ -93,7 +93,7 @@ namespace Commander_Updater
 						// cannot end this wait early.
 						flagAntwortTimeout = false;
 						this.zaehlerTimeoutAntwort = 0;
-						this.zeitTimeoutAntwort = intervallTimeout * 8;
+						this.zeitTimeoutAntwort = intervallTimeout * TIMEOUT_FAKTOR;
 						tmrAntwortTimeout.Enabled = true;
 						i = 100;
 						break;
@@ -190,7 +190,7 @@ namespace Commander_Updater
 						}
 						else
 						{
-							CRC = CRC_BERECHNEN_BYTE(receiveNachricht, (UInt32)receiveNachricht[2] - 1);
+							CRC = CRC_BERECHNEN_BYTE(receiveNachricht, receiveNachricht[2] - 1);
 							if(CRC != receiveNachricht[receiveNachricht[2] - 1])
 							{
 								protokoll.WriteLine("Fehler CRC in der Antwort flasch");
@@ -242,15 +242,11 @@ namespace Commander_Updater
 						{
 							protokoll.WriteLine("ComPort-Fehler: " + ex.Message + ".");
 							protokoll.Flush();
-							string strDummy;
-							strDummy = ex.Message;
 							i = 300;
 							break;
 						}
-						catch(Exception ex)
+						catch(Exception)
 						{
-							string strDummy;
-							strDummy = ex.Message;
 						}
 						protokoll.WriteLine("Timeout beim Warten auf die Antwort.");
 						protokoll.Flush();
@@ -263,7 +259,7 @@ namespace Commander_Updater
 					case 300:
 						flagAntwortTimeout = false;
 						zaehlerTimeoutAntwort = 0;
-						zeitTimeoutAntwort = intervallTimeout * UART_POSITION_PARAMETER_8;
+						zeitTimeoutAntwort = intervallTimeout * TIMEOUT_FAKTOR;
 						tmrAntwortTimeout.Enabled = true;
 						i = 301;
 						break;
@@ -278,16 +274,12 @@ namespace Commander_Updater
 									antwortStatus = 201;
 								}
 							}
-							catch(System.UnauthorizedAccessException ex)
+							catch(System.UnauthorizedAccessException)
 							{
-								string strDummy;
-								strDummy = ex.Message;
 								antwortStatus = 201;
 							}
-							catch(Exception ex)
+							catch(Exception)
 							{
-								string strDummy;
-								strDummy = ex.Message;
 								antwortStatus = 200;
 							}
 							i = 1000;
@@ -328,7 +320,7 @@ namespace Commander_Updater
 			// The reply is expected to be one byte longer than the request, so 4 bytes out means 5
 			// back.
 			status = sendeNachrichtAnCommander(nachricht, 4, 
-			                             (uint)(nachricht[2] + 1), UART_POSITION_PARAMETER_8);
+			                             (uint)(nachricht[2] + 1), 8);
 
 			switch(status)
 			{
@@ -415,7 +407,6 @@ namespace Commander_Updater
 			int anzahlWiederholungProgEnable = 3;
 			int anzahlWiederholungDatenUebertragen = 3;
 			UInt32 programmierzeile = 0;
-			UInt32 sendeFehler = 0;
 			Byte[] nachricht = new Byte[260];
 
 			
@@ -474,7 +465,7 @@ namespace Commander_Updater
 						nachricht[2] = 4;
 						
 						antwortStatus = sendeNachrichtAnCommander(nachricht, 4, 
-						                                          (uint)(nachricht[2] + 1), UART_POSITION_PARAMETER_8);
+						                                          (uint)(nachricht[2] + 1), 8);
 						if(antwortStatus == 0)
 						{
 							i = 200;
@@ -513,7 +504,7 @@ namespace Commander_Updater
 						
 						// Copies a fixed count of bytes from the current line into the message;
 						// the line's own length byte at index 2 decides how many of them are sent.
-						for(zaehler = 0; zaehler < COMPORTS_ANZAHL_DURCHSUCHEN; zaehler++)
+						for(zaehler = 0; zaehler < AVR_LAENGE_ZEILE; zaehler++)
 						{
 							nachricht[zaehler] = programmierDateiGleiscontroller[programmierzeile, zaehler];
 						}
@@ -524,17 +515,15 @@ namespace Commander_Updater
 						// Each data line expects a 5-byte reply and uses a timeout interval of 3,
 						// much shorter than the enable and end messages.
 						antwortStatus = sendeNachrichtAnCommander(nachricht, nachricht[2], 5, 3);
-						sendeFehler = antwortStatus;
-						switch(sendeFehler)
+						switch(antwortStatus)
 						{
 							case 0:
 								programmierzeile++;
 								anzahlWiederholungDatenUebertragen = 3;
-								// The progress bar is refreshed only every
-								// UART_POSITION_PARAMETER_8 lines to keep redraws cheap. It runs
-								// on a 0 to 10000 scale, so a line count of half
-								// ANZAHL_PROGRAMMIER_ZEILEN_AVR shows 5000.
-								if((programmierzeile % UART_POSITION_PARAMETER_8) == 0)
+								// The progress bar is refreshed only every 8 lines to keep
+								// redraws cheap. It runs on a 0 to 10000 scale, so a line count
+								// of half ANZAHL_PROGRAMMIER_ZEILEN_AVR shows 5000.
+								if((programmierzeile % 8) == 0)
 								{
 									pgbFortschritt.Value = (int)(programmierzeile * 10000 / ANZAHL_PROGRAMMIER_ZEILEN_AVR);
 									pgbFortschritt.Refresh();
@@ -600,7 +589,7 @@ namespace Commander_Updater
 						nachricht[1] = 0x49;
 						nachricht[2] = 4;
 						antwortStatus = sendeNachrichtAnCommander(nachricht, 4, 
-						                                         (uint)(nachricht[2] + 1), UART_POSITION_PARAMETER_8);
+						                                         (uint)(nachricht[2] + 1), 8);
 						switch(antwortStatus)
 						{
 							case 0:
@@ -644,7 +633,6 @@ namespace Commander_Updater
 			int anzahlWiederholungProgEnable = 3;
 			int anzahlWiederholungDatenUebertragen = 3;
 			UInt32 programmierzeile = 0;
-			UInt32 sendeFehler = 0;
 			Byte[] nachricht = new Byte[260];
 			
 			
@@ -676,7 +664,7 @@ namespace Commander_Updater
 						nachricht[2] = 4;
 						
 						antwortStatus = sendeNachrichtAnCommanderDLL(nachricht, 4, 
-						                                          (uint)(nachricht[2] + 1), UART_POSITION_PARAMETER_8);
+						                                          (uint)(nachricht[2] + 1), 8);
 						if(antwortStatus == 0)
 						{
 							i = 200;
@@ -711,7 +699,7 @@ namespace Commander_Updater
 						}
 						
 						
-						for(zaehler = 0; zaehler < COMPORTS_ANZAHL_DURCHSUCHEN; zaehler++)
+						for(zaehler = 0; zaehler < AVR_LAENGE_ZEILE; zaehler++)
 						{
 							nachricht[zaehler] = programmierDateiGleiscontroller[programmierzeile, zaehler];
 						}
@@ -720,13 +708,12 @@ namespace Commander_Updater
 					case 201:
 						anzahlWiederholungDatenUebertragen--;
 						antwortStatus = sendeNachrichtAnCommanderDLL(nachricht, nachricht[2], 5, 3);
-						sendeFehler = antwortStatus;
-						switch(sendeFehler)
+						switch(antwortStatus)
 						{
 							case 0:
 								programmierzeile++;
 								anzahlWiederholungDatenUebertragen = 3;
-								if((programmierzeile % UART_POSITION_PARAMETER_8) == 0)
+								if((programmierzeile % 8) == 0)
 								{
 									pgbFortschritt.Value = (int)(programmierzeile * 10000 / ANZAHL_PROGRAMMIER_ZEILEN_AVR);
 									pgbFortschritt.Refresh();
@@ -787,7 +774,7 @@ namespace Commander_Updater
 						nachricht[1] = 0x49;
 						nachricht[2] = 4;
 						antwortStatus = sendeNachrichtAnCommanderDLL(nachricht, 4, 
-						                                         (uint)(nachricht[2] + 1), UART_POSITION_PARAMETER_8);
+						                                         (uint)(nachricht[2] + 1), 8);
 						switch(antwortStatus)
 						{
 							case 0:

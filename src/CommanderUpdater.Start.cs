@@ -14,14 +14,16 @@ namespace Commander_Updater
     public partial class CommanderUpdater : Form
     {
         #region Konstanten
-        const uint UART_POSITION_PARAMETER_8 = 8;
+        // Takte des Antwort-Timeouts je Einheit von intervallTimeout
+        const uint TIMEOUT_FAKTOR = 8;
         const uint SENDE_FEHLER_KEINE_VERSUCHE_MEHR = 202;
         const uint SENDE_STATUS_SENDEFEHLER = 300;
         const uint SENDE_STATUS_VERBINDUNG_ZUM_GERAET_NEU_OEFFNEN = 301;
         const uint SENDE_STATUS_VERBINDUNG_NACH_ABBRUCH_ERNEUERN = 302;
-        // Anzahl der durchsuchten Com-Ports; zugleich die Anzahl der kopierten Bytes einer Gleiscontroller-Zeile.
         const int COMPORTS_ANZAHL_DURCHSUCHEN = 50;
         const int ANZAHL_PROGRAMMIER_ZEILEN_AVR = 10000;
+        // Bytes einer Zeile für Gleis- und Touchcontroller
+        const int AVR_LAENGE_ZEILE = 50;
         const int ANZAHL_PROGRAMMIER_ZEILEN_FUJITSU = 400000;
         // 6 zusammengefasste 16-Byte-Zeilen vom Typ 0x45: 3 Kopf + 4 Adresse + 96 Daten + 1 CRC
         const int FUJITSU_LAENGE_ZEILE = 104;
@@ -76,8 +78,8 @@ namespace Commander_Updater
         string ftdiSerienNummer = "";
         int comPortCommander = 0;
 
-        byte[,] programmierDateiGleiscontroller = new byte[ANZAHL_PROGRAMMIER_ZEILEN_AVR, 50];
-        byte[,] programmierDateiTouchcontroller = new byte[ANZAHL_PROGRAMMIER_ZEILEN_AVR, 50];
+        byte[,] programmierDateiGleiscontroller = new byte[ANZAHL_PROGRAMMIER_ZEILEN_AVR, AVR_LAENGE_ZEILE];
+        byte[,] programmierDateiTouchcontroller = new byte[ANZAHL_PROGRAMMIER_ZEILEN_AVR, AVR_LAENGE_ZEILE];
         byte[,] programmierDateiHauptcontroller = new byte[ANZAHL_PROGRAMMIER_ZEILEN_FUJITSU, FUJITSU_LAENGE_ZEILE];
         bool updateDateiGleiscontrollerVorhanden = false;
         bool updateDateiTouchcontrollerVorhanden = false;

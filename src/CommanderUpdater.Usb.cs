@@ -200,7 +200,7 @@ namespace Commander_Updater
             byte[] antwort = new byte[260];
             uint anzahlPuffer = 0u;
             byte crc = 0;
-            uint wiederholungen = UART_POSITION_PARAMETER_8;
+            uint wiederholungen = 8;
             int laengeSenden = 0;
             uint gesendeteBytes = 0u;
             uint verfuegbareBytes = 0u;
@@ -260,11 +260,11 @@ namespace Commander_Updater
                             {
                                 verfuegbareBytes = 0u;
                                 // Each pass sleeps about 1 ms, so one poll round lasts up to
-                                // intervallTimeout * UART_POSITION_PARAMETER_8 ms. If neither
+                                // intervallTimeout * TIMEOUT_FAKTOR ms. If neither
                                 // enough bytes nor the timeout flag appears, the state stays 100
                                 // and another round starts.
                                 for (wartezeit = 0u;
-                                    wartezeit < intervallTimeout * UART_POSITION_PARAMETER_8 && verfuegbareBytes < laengeDerAntwort;
+                                    wartezeit < intervallTimeout * TIMEOUT_FAKTOR && verfuegbareBytes < laengeDerAntwort;
                                     wartezeit++)
                                 {
                                     Thread.Sleep(1);
@@ -340,8 +340,8 @@ namespace Commander_Updater
                                 sendeStatus = SENDE_STATUS_SENDEFEHLER;
                                 break;
                             }
-                            // wiederholungen starts at UART_POSITION_PARAMETER_8, so a message is
-                            // sent at most that many times plus one. When retries run out,
+                            // wiederholungen starts at 8, so a message is sent at most that
+                            // many times plus one. When retries run out,
                             // ergebnis stays 1.
                             if (wiederholungen <= 0u)
                             {

@@ -763,7 +763,7 @@ namespace Commander_Updater
                     status = 201;
                     // Only the first 50 columns of a row are copied, so a record longer than 50
                     // bytes would be cut short.
-                    for (j = 0; j < 50; j++)
+                    for (j = 0; j < AVR_LAENGE_ZEILE; j++)
                     {
                         zeile[j] = programmierDateiTouchcontroller[i, j];
 
@@ -953,7 +953,7 @@ namespace Commander_Updater
                         break;
                     }
                     status = 201;
-                    for (j = 0; j < 50; j++)
+                    for (j = 0; j < AVR_LAENGE_ZEILE; j++)
                     {
                         zeile[j] = programmierDateiTouchcontroller[i, j];
 
