@@ -27,12 +27,13 @@ namespace Commander_Updater
             string zeile;
             uint sektor_alt = 0, sektor_neu = 0;
 
-            long inc2a = 0, inc2b = 0;
-            long inc2d = 0, inc2e = 0;
-            long inc2h = 0, inc2i = 0;
-            long inc2l = 0, inc2m = 0;
-            long inc2o = 0, inc2p = 0;
-            long inc2r = 0, inc2q = 0;
+            // Adresse und Datenlänge der Zeilen e bis e + 5 beim Zusammenfassen
+            long adresse0 = 0, datenLaenge0 = 0;
+            long adresse1 = 0, datenLaenge1 = 0;
+            long adresse2 = 0, datenLaenge2 = 0;
+            long adresse3 = 0, datenLaenge3 = 0;
+            long adresse4 = 0, datenLaenge4 = 0;
+            long adresse5 = 0, datenLaenge5 = 0;
 
             byte[,] fujitsu_generierte_7_bloecke_datei = new byte[ANZAHL_PROGRAMMIER_ZEILEN_FUJITSU, FUJITSU_LAENGE_ZEILE];  // Erst mal die neue Datei generieren ..
 
@@ -89,12 +90,12 @@ namespace Commander_Updater
             // Platz für das geänderte Update im Programmierbuffer freimachen ..
             for (e = 0; e < ANZAHL_PROGRAMMIER_ZEILEN_FUJITSU; e++)
             {
-                programmierDateiHauptcontroller[(long)e, 0] = 0x4b;   // Die Datei ist ein Array von 16-Byte-Blöcken ..
-                fujitsu_generierte_7_bloecke_datei[(long)e, 0] = 0x4b;   // Die Datei ist ein Array von 16-Byte-Blöcken ..
-                programmierDateiHauptcontroller[(long)e, 1] = 0x00;   // .. der programmierte Bereich beginnt mit NULL
-                fujitsu_generierte_7_bloecke_datei[(long)e, 1] = 0x00;   // .. der programmierte Bereich beginnt mit NULL
-                programmierDateiHauptcontroller[(long)e, 2] = 0x00;   // .. der programmierte Bereich beginnt mit NULL
-                fujitsu_generierte_7_bloecke_datei[(long)e, 2] = 0x00;   // .. der programmierte Bereich beginnt mit NULL
+                programmierDateiHauptcontroller[e, 0] = 0x4b;   // Die Datei ist ein Array von 16-Byte-Blöcken ..
+                fujitsu_generierte_7_bloecke_datei[e, 0] = 0x4b;   // Die Datei ist ein Array von 16-Byte-Blöcken ..
+                programmierDateiHauptcontroller[e, 1] = 0x00;   // .. der programmierte Bereich beginnt mit NULL
+                fujitsu_generierte_7_bloecke_datei[e, 1] = 0x00;   // .. der programmierte Bereich beginnt mit NULL
+                programmierDateiHauptcontroller[e, 2] = 0x00;   // .. der programmierte Bereich beginnt mit NULL
+                fujitsu_generierte_7_bloecke_datei[e, 2] = 0x00;   // .. der programmierte Bereich beginnt mit NULL
             }
 
             this.Refresh();
@@ -286,7 +287,7 @@ namespace Commander_Updater
                                         // written below therefore names the sector that has just
                                         // been finished.
                                         me_chip_akt_sector = (EXTERNES_FLASH_SEKTOR_START_ADRESSE[sektor_alt]) + 0x0010;
-                                        i = (int)ANZAHL_SEKTOREN_EXTERNES_FLASH;
+                                        i = ANZAHL_SEKTOREN_EXTERNES_FLASH;
                                     }
                                     i++;
                                 }
@@ -402,7 +403,7 @@ namespace Commander_Updater
                     {
                         sektor_neu = (uint)i;
                         me_chip_akt_sector = (EXTERNES_FLASH_SEKTOR_START_ADRESSE[i]) + 0x0010;
-                        i = (int)ANZAHL_SEKTOREN_EXTERNES_FLASH;
+                        i = ANZAHL_SEKTOREN_EXTERNES_FLASH;
                     }
                     i++;
                 }
@@ -421,61 +422,59 @@ namespace Commander_Updater
 
 
 
-            // From here on, me_chip_akt_sector is reused as the output row index of the merge
-            // pass. It no longer holds a sector address.
-            me_chip_akt_sector = 0;
+            long ausgabeZeile = 0;
 
             // The merge pass reads up to five rows ahead of row e. Rows that are not 0x44 or 0x45
             // leave their address and length at 0, so they never match a chain and are copied one
             // to one.
             for (e = 0; e < ANZAHL_PROGRAMMIER_ZEILEN_FUJITSU; e++)
             {
-                inc2a = 0; inc2b = 0;
-                inc2d = 0; inc2e = 0;
-                inc2h = 0; inc2i = 0;
-                inc2l = 0; inc2m = 0;
-                inc2o = 0; inc2p = 0;
-                inc2r = 0; inc2q = 0;
+                adresse0 = 0; datenLaenge0 = 0;
+                adresse1 = 0; datenLaenge1 = 0;
+                adresse2 = 0; datenLaenge2 = 0;
+                adresse3 = 0; datenLaenge3 = 0;
+                adresse4 = 0; datenLaenge4 = 0;
+                adresse5 = 0; datenLaenge5 = 0;
 
                 if (programmierDateiHauptcontroller[e, 1] == 0x44)
                 {
-                    inc2a = programmierDateiHauptcontroller[e, 3];
-                    inc2a = (inc2a * 256 + programmierDateiHauptcontroller[e, 4]);
-                    inc2a = (inc2a * 256 + programmierDateiHauptcontroller[e, 5]);
+                    adresse0 = programmierDateiHauptcontroller[e, 3];
+                    adresse0 = (adresse0 * 256 + programmierDateiHauptcontroller[e, 4]);
+                    adresse0 = (adresse0 * 256 + programmierDateiHauptcontroller[e, 5]);
                     // Payload length of a 0x44 row is length - 7: the row length minus the 3
                     // header bytes, the 3 address bytes and the 1 trailing byte. Example: a full
                     // 16-byte record gives a length of 0x17 (23) and 23 - 7 = 16.
-                    inc2b = programmierDateiHauptcontroller[e, 2] - 3 - 1 - 3;
+                    datenLaenge0 = programmierDateiHauptcontroller[e, 2] - 3 - 1 - 3;
                 }
 
                 if (programmierDateiHauptcontroller[e, 1] == 0x45)
                 {
-                    inc2a = programmierDateiHauptcontroller[e, 3];
-                    inc2a = (inc2a * 256 + programmierDateiHauptcontroller[e, 4]);
-                    inc2a = (inc2a * 256 + programmierDateiHauptcontroller[e, 5]);
-                    inc2a = (inc2a * 256 + programmierDateiHauptcontroller[e, 6]);
+                    adresse0 = programmierDateiHauptcontroller[e, 3];
+                    adresse0 = (adresse0 * 256 + programmierDateiHauptcontroller[e, 4]);
+                    adresse0 = (adresse0 * 256 + programmierDateiHauptcontroller[e, 5]);
+                    adresse0 = (adresse0 * 256 + programmierDateiHauptcontroller[e, 6]);
                     // A 0x45 row has 4 address bytes, so its payload length is length - 8.
                     // Example: 0x18 (24) - 8 = 16.
-                    inc2b = programmierDateiHauptcontroller[e, 2] - 3 - 1 - 4;
+                    datenLaenge0 = programmierDateiHauptcontroller[e, 2] - 3 - 1 - 4;
                 }
 
                 if (e + 1 < ANZAHL_PROGRAMMIER_ZEILEN_FUJITSU)
                 {
                     if (programmierDateiHauptcontroller[e + 1, 1] == 0x44)
                     {
-                        inc2d = programmierDateiHauptcontroller[e + 1, 3];
-                        inc2d = (inc2d * 256 + programmierDateiHauptcontroller[e + 1, 4]);
-                        inc2d = (inc2d * 256 + programmierDateiHauptcontroller[e + 1, 5]);
-                        inc2e = programmierDateiHauptcontroller[e + 1, 2] - 3 - 1 - 3;
+                        adresse1 = programmierDateiHauptcontroller[e + 1, 3];
+                        adresse1 = (adresse1 * 256 + programmierDateiHauptcontroller[e + 1, 4]);
+                        adresse1 = (adresse1 * 256 + programmierDateiHauptcontroller[e + 1, 5]);
+                        datenLaenge1 = programmierDateiHauptcontroller[e + 1, 2] - 3 - 1 - 3;
                     }
 
                     if (programmierDateiHauptcontroller[e + 1, 1] == 0x45)
                     {
-                        inc2d = programmierDateiHauptcontroller[e + 1, 3];
-                        inc2d = (inc2d * 256 + programmierDateiHauptcontroller[e + 1, 4]);
-                        inc2d = (inc2d * 256 + programmierDateiHauptcontroller[e + 1, 5]);
-                        inc2d = (inc2d * 256 + programmierDateiHauptcontroller[e + 1, 6]);
-                        inc2e = programmierDateiHauptcontroller[e + 1, 2] - 3 - 1 - 4;
+                        adresse1 = programmierDateiHauptcontroller[e + 1, 3];
+                        adresse1 = (adresse1 * 256 + programmierDateiHauptcontroller[e + 1, 4]);
+                        adresse1 = (adresse1 * 256 + programmierDateiHauptcontroller[e + 1, 5]);
+                        adresse1 = (adresse1 * 256 + programmierDateiHauptcontroller[e + 1, 6]);
+                        datenLaenge1 = programmierDateiHauptcontroller[e + 1, 2] - 3 - 1 - 4;
                     }
 
                 }
@@ -484,19 +483,19 @@ namespace Commander_Updater
                 {
                     if (programmierDateiHauptcontroller[e + 2, 1] == 0x44)
                     {
-                        inc2h = programmierDateiHauptcontroller[e + 2, 3];
-                        inc2h = (inc2h * 256 + programmierDateiHauptcontroller[e + 2, 4]);
-                        inc2h = (inc2h * 256 + programmierDateiHauptcontroller[e + 2, 5]);
-                        inc2i = programmierDateiHauptcontroller[e + 2, 2] - 3 - 1 - 3;
+                        adresse2 = programmierDateiHauptcontroller[e + 2, 3];
+                        adresse2 = (adresse2 * 256 + programmierDateiHauptcontroller[e + 2, 4]);
+                        adresse2 = (adresse2 * 256 + programmierDateiHauptcontroller[e + 2, 5]);
+                        datenLaenge2 = programmierDateiHauptcontroller[e + 2, 2] - 3 - 1 - 3;
                     }
 
                     if (programmierDateiHauptcontroller[e + 2, 1] == 0x45)
                     {
-                        inc2h = programmierDateiHauptcontroller[e + 2, 3];
-                        inc2h = (inc2h * 256 + programmierDateiHauptcontroller[e + 2, 4]);
-                        inc2h = (inc2h * 256 + programmierDateiHauptcontroller[e + 2, 5]);
-                        inc2h = (inc2h * 256 + programmierDateiHauptcontroller[e + 2, 6]);
-                        inc2i = programmierDateiHauptcontroller[e + 2, 2] - 3 - 1 - 4;
+                        adresse2 = programmierDateiHauptcontroller[e + 2, 3];
+                        adresse2 = (adresse2 * 256 + programmierDateiHauptcontroller[e + 2, 4]);
+                        adresse2 = (adresse2 * 256 + programmierDateiHauptcontroller[e + 2, 5]);
+                        adresse2 = (adresse2 * 256 + programmierDateiHauptcontroller[e + 2, 6]);
+                        datenLaenge2 = programmierDateiHauptcontroller[e + 2, 2] - 3 - 1 - 4;
                     }
                 }
 
@@ -504,19 +503,19 @@ namespace Commander_Updater
                 {
                     if (programmierDateiHauptcontroller[e + 3, 1] == 0x44)
                     {
-                        inc2l = programmierDateiHauptcontroller[e + 3, 3];
-                        inc2l = (inc2l * 256 + programmierDateiHauptcontroller[e + 3, 4]);
-                        inc2l = (inc2l * 256 + programmierDateiHauptcontroller[e + 3, 5]);
-                        inc2m = programmierDateiHauptcontroller[e + 3, 2] - 3 - 1 - 3;
+                        adresse3 = programmierDateiHauptcontroller[e + 3, 3];
+                        adresse3 = (adresse3 * 256 + programmierDateiHauptcontroller[e + 3, 4]);
+                        adresse3 = (adresse3 * 256 + programmierDateiHauptcontroller[e + 3, 5]);
+                        datenLaenge3 = programmierDateiHauptcontroller[e + 3, 2] - 3 - 1 - 3;
                     }
 
                     if (programmierDateiHauptcontroller[e + 3, 1] == 0x45)
                     {
-                        inc2l = programmierDateiHauptcontroller[e + 3, 3];
-                        inc2l = (inc2l * 256 + programmierDateiHauptcontroller[e + 3, 4]);
-                        inc2l = (inc2l * 256 + programmierDateiHauptcontroller[e + 3, 5]);
-                        inc2l = (inc2l * 256 + programmierDateiHauptcontroller[e + 3, 6]);
-                        inc2m = programmierDateiHauptcontroller[e + 3, 2] - 3 - 1 - 4;
+                        adresse3 = programmierDateiHauptcontroller[e + 3, 3];
+                        adresse3 = (adresse3 * 256 + programmierDateiHauptcontroller[e + 3, 4]);
+                        adresse3 = (adresse3 * 256 + programmierDateiHauptcontroller[e + 3, 5]);
+                        adresse3 = (adresse3 * 256 + programmierDateiHauptcontroller[e + 3, 6]);
+                        datenLaenge3 = programmierDateiHauptcontroller[e + 3, 2] - 3 - 1 - 4;
                     }
 
                 }
@@ -525,19 +524,19 @@ namespace Commander_Updater
                 {
                     if (programmierDateiHauptcontroller[e + 4, 1] == 0x44)
                     {
-                        inc2o = programmierDateiHauptcontroller[e + 4, 3];
-                        inc2o = (inc2o * 256 + programmierDateiHauptcontroller[e + 4, 4]);
-                        inc2o = (inc2o * 256 + programmierDateiHauptcontroller[e + 4, 5]);
-                        inc2p = programmierDateiHauptcontroller[e + 4, 2] - 3 - 1 - 3;
+                        adresse4 = programmierDateiHauptcontroller[e + 4, 3];
+                        adresse4 = (adresse4 * 256 + programmierDateiHauptcontroller[e + 4, 4]);
+                        adresse4 = (adresse4 * 256 + programmierDateiHauptcontroller[e + 4, 5]);
+                        datenLaenge4 = programmierDateiHauptcontroller[e + 4, 2] - 3 - 1 - 3;
                     }
 
                     if (programmierDateiHauptcontroller[e + 4, 1] == 0x45)
                     {
-                        inc2o = programmierDateiHauptcontroller[e + 4, 3];
-                        inc2o = (inc2o * 256 + programmierDateiHauptcontroller[e + 4, 4]);
-                        inc2o = (inc2o * 256 + programmierDateiHauptcontroller[e + 4, 5]);
-                        inc2o = (inc2o * 256 + programmierDateiHauptcontroller[e + 4, 6]);
-                        inc2p = programmierDateiHauptcontroller[e + 4, 2] - 3 - 1 - 4;
+                        adresse4 = programmierDateiHauptcontroller[e + 4, 3];
+                        adresse4 = (adresse4 * 256 + programmierDateiHauptcontroller[e + 4, 4]);
+                        adresse4 = (adresse4 * 256 + programmierDateiHauptcontroller[e + 4, 5]);
+                        adresse4 = (adresse4 * 256 + programmierDateiHauptcontroller[e + 4, 6]);
+                        datenLaenge4 = programmierDateiHauptcontroller[e + 4, 2] - 3 - 1 - 4;
                     }
                 }
 
@@ -545,19 +544,19 @@ namespace Commander_Updater
                 {
                     if (programmierDateiHauptcontroller[e + 5, 1] == 0x44)
                     {
-                        inc2r = programmierDateiHauptcontroller[e + 5, 3];
-                        inc2r = (inc2r * 256 + programmierDateiHauptcontroller[e + 5, 4]);
-                        inc2r = (inc2r * 256 + programmierDateiHauptcontroller[e + 5, 5]);
-                        inc2q = programmierDateiHauptcontroller[e + 5, 2] - 3 - 1 - 3;
+                        adresse5 = programmierDateiHauptcontroller[e + 5, 3];
+                        adresse5 = (adresse5 * 256 + programmierDateiHauptcontroller[e + 5, 4]);
+                        adresse5 = (adresse5 * 256 + programmierDateiHauptcontroller[e + 5, 5]);
+                        datenLaenge5 = programmierDateiHauptcontroller[e + 5, 2] - 3 - 1 - 3;
                     }
 
                     if (programmierDateiHauptcontroller[e + 5, 1] == 0x45)
                     {
-                        inc2r = programmierDateiHauptcontroller[e + 5, 3];
-                        inc2r = (inc2r * 256 + programmierDateiHauptcontroller[e + 5, 4]);
-                        inc2r = (inc2r * 256 + programmierDateiHauptcontroller[e + 5, 5]);
-                        inc2r = (inc2r * 256 + programmierDateiHauptcontroller[e + 5, 6]);
-                        inc2q = programmierDateiHauptcontroller[e + 5, 2] - 3 - 1 - 4;
+                        adresse5 = programmierDateiHauptcontroller[e + 5, 3];
+                        adresse5 = (adresse5 * 256 + programmierDateiHauptcontroller[e + 5, 4]);
+                        adresse5 = (adresse5 * 256 + programmierDateiHauptcontroller[e + 5, 5]);
+                        adresse5 = (adresse5 * 256 + programmierDateiHauptcontroller[e + 5, 6]);
+                        datenLaenge5 = programmierDateiHauptcontroller[e + 5, 2] - 3 - 1 - 4;
                     }
                 }
 
@@ -568,33 +567,33 @@ namespace Commander_Updater
                 {
                     // Row e is copied to the output first. Any following rows are then appended to
                     // its payload and its length byte at index 2 grows to match.
-                    fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, i] = programmierDateiHauptcontroller[e, i];
+                    fujitsu_generierte_7_bloecke_datei[ausgabeZeile, i] = programmierDateiHauptcontroller[e, i];
                 }
 
 
                 // Two rows are merged when the next address follows exactly 16 bytes on and the
                 // row after that does not follow on. The "!=" on the next address makes the cases
                 // exclusive, so each chain length from 2 to 6 is handled by exactly one block.
-                if (((inc2a + 0x0010) == inc2d) &&
-                    ((inc2a + 0x0020) != inc2h) &&
-                    (inc2b == 0x010))
+                if (((adresse0 + 0x0010) == adresse1) &&
+                    ((adresse0 + 0x0020) != adresse2) &&
+                    (datenLaenge0 == 0x010))
                 {
 
                     // Das erst Datenpaket ist vollständig
                     if (programmierDateiHauptcontroller[e, 1] == 0x44)
                     {
                         // Die nachfolgenden 16 Datenbytes übernehmen
-                        for (i = 0; i < inc2e; i++)
+                        for (i = 0; i < datenLaenge1; i++)
                         {
                             // Appended bytes start right after the first 16 payload bytes: 16 + 3
                             // + 3 = 22 for a 0x44 row. They come from position 6 of the next row,
                             // which skips its header and 3 address bytes.
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 3 + i] = (byte)(programmierDateiHauptcontroller[e + 1, 6 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 3 + i] = programmierDateiHauptcontroller[e + 1, 6 + i];
                             // ..  to the block description ..
                         }
                         // The byte addition wraps at 256. Only chains of at most six 16-byte rows
                         // are merged, so the length stays far below that.
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] += (byte)inc2e;
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] += (byte)datenLaenge1;
                         // Jetzt noch die Zeilennummer inkrementieren, damit der Rest wieder passt ..
                         e++;
                     }
@@ -602,12 +601,12 @@ namespace Commander_Updater
                     else if (programmierDateiHauptcontroller[e, 1] == 0x45)
                     {
                         // Die nachfolgenden 16 Datenbytes übernehmen
-                        for (i = 0; i < inc2e; i++)
+                        for (i = 0; i < datenLaenge1; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 4 + i] = (byte)(programmierDateiHauptcontroller[e + 1, 7 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 4 + i] = programmierDateiHauptcontroller[e + 1, 7 + i];
                             // ..  to the block description ..
                         }
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] += (byte)inc2e;
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] += (byte)datenLaenge1;
                         // Jetzt noch die Zeilennummer inkrementieren, damit der Rest wieder passt ..
                         e++;
                     }
@@ -616,30 +615,30 @@ namespace Commander_Updater
 
                 // Three consecutive 16-byte rows. The first two must be full, and the third is
                 // taken with its own length, which can be shorter.
-                if (((long)inc2a + 0x0010) == inc2d &&
-                    ((long)inc2a + 0x0020) == inc2h &&
-                    ((long)inc2a + 0x0030) != inc2l &&
-                    ((long)inc2b == 0x010) &&
-                    ((long)inc2e == 0x010))
+                if ((adresse0 + 0x0010) == adresse1 &&
+                    (adresse0 + 0x0020) == adresse2 &&
+                    (adresse0 + 0x0030) != adresse3 &&
+                    (datenLaenge0 == 0x010) &&
+                    (datenLaenge1 == 0x010))
                 {
                     // Die Daten für einen 16-Byte-Datenbereich !
 
                     if (programmierDateiHauptcontroller[e, 1] == 0x44)
                     {
                         // Die nachfolgenden 16 Datenbytes übernehmen
-                        for (i = 0; i < inc2e; i++)
+                        for (i = 0; i < datenLaenge1; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 3 + i] = (byte)(programmierDateiHauptcontroller[e + 1, 6 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 3 + i] = programmierDateiHauptcontroller[e + 1, 6 + i];
                             // ..  tp ibe block description ..
                         }
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] += (byte)inc2e;
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] += (byte)datenLaenge1;
                         // Die nachfolgenden 16 Datenbytes übernehmen
-                        for (i = 0; i < inc2i; i++)
+                        for (i = 0; i < datenLaenge2; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 3 + inc2e + i] = (byte)(programmierDateiHauptcontroller[e + 2, 6 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 3 + datenLaenge1 + i] = programmierDateiHauptcontroller[e + 2, 6 + i];
                             // ..  to the block description ..
                         }
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] += (byte)inc2i;
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] += (byte)datenLaenge2;
                         // Jetzt noch die Zeilennummer inkrementieren, damit der Rest wieder passt ..
                         e += 2;
                     }
@@ -647,19 +646,19 @@ namespace Commander_Updater
                     else if (programmierDateiHauptcontroller[e, 1] == 0x45)
                     {
                         // Die nachfolgenden 16 Datenbytes übernehmen
-                        for (i = 0; i < inc2e; i++)
+                        for (i = 0; i < datenLaenge1; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 4 + i] = (byte)(programmierDateiHauptcontroller[e + 1, 7 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 4 + i] = programmierDateiHauptcontroller[e + 1, 7 + i];
                             // ..  to the block description ..
                         }
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] += (byte)inc2e;
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] += (byte)datenLaenge1;
 
-                        for (i = 0; i < inc2i; i++)
+                        for (i = 0; i < datenLaenge2; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 4 + inc2e + i] = (byte)(programmierDateiHauptcontroller[e + 2, 7 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 4 + datenLaenge1 + i] = programmierDateiHauptcontroller[e + 2, 7 + i];
                             // ..  to the block description ..
                         }
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] += (byte)inc2i;
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] += (byte)datenLaenge2;
                         // Jetzt noch die Zeilennummer inkrementieren, damit der Rest wieder passt ..
                         e += 2;
                     }
@@ -667,13 +666,13 @@ namespace Commander_Updater
                 }
 
 
-                if (((long)inc2a + 0x0010) == inc2d &&
-                     ((long)inc2a + 0x0020) == inc2h &&       // Muster -2 -4 -6
-                     ((long)inc2a + 0x0030) == inc2l &&       // Muster -4 -8 -12
-                     ((long)inc2a + 0x0040) != inc2o &&       // Muster -6 -12 -24
-                     ((long)inc2b == 0x010) &&
-                     ((long)inc2e == 0x010) &&
-                     ((long)inc2i == 0x010)
+                if ((adresse0 + 0x0010) == adresse1 &&
+                     (adresse0 + 0x0020) == adresse2 &&       // Muster -2 -4 -6
+                     (adresse0 + 0x0030) == adresse3 &&       // Muster -4 -8 -12
+                     (adresse0 + 0x0040) != adresse4 &&       // Muster -6 -12 -24
+                     (datenLaenge0 == 0x010) &&
+                     (datenLaenge1 == 0x010) &&
+                     (datenLaenge2 == 0x010)
                      )
                 {
                     // Die Daten für einen 16-Byte-Datenbereich !
@@ -681,26 +680,26 @@ namespace Commander_Updater
                     if (programmierDateiHauptcontroller[e, 1] == 0x44)
                     {
                         // Die nachfolgenden 16 Datenbytes übernehmen
-                        for (i = 0; i < inc2e; i++)
+                        for (i = 0; i < datenLaenge1; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 3 + i] = (byte)(programmierDateiHauptcontroller[e + 1, 6 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 3 + i] = programmierDateiHauptcontroller[e + 1, 6 + i];
                             // ..  tp ibe block description ..
                         }
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] += (byte)inc2e;
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] += (byte)datenLaenge1;
                         // Die nachfolgenden 16 Datenbytes übernehmen
-                        for (i = 0; i < inc2i; i++)
+                        for (i = 0; i < datenLaenge2; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 3 + inc2e + i] = (byte)(programmierDateiHauptcontroller[e + 2, 6 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 3 + datenLaenge1 + i] = programmierDateiHauptcontroller[e + 2, 6 + i];
                             // ..  to the block description ..
                         }
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] += (byte)inc2i;
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] += (byte)datenLaenge2;
                         // Die nachfolgenden 16 Datenbytes übernehmen
-                        for (i = 0; i < inc2m; i++)
+                        for (i = 0; i < datenLaenge3; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 3 + inc2e + inc2i + i] = (byte)(programmierDateiHauptcontroller[e + 3, 6 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 3 + datenLaenge1 + datenLaenge2 + i] = programmierDateiHauptcontroller[e + 3, 6 + i];
                             // ..  to the block description ..
                         }
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] += (byte)inc2m;
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] += (byte)datenLaenge3;
                         // Jetzt noch die Zeilennummer inkrementieren, damit der Rest wieder passt ..
                         e += 3;
                     }
@@ -708,73 +707,73 @@ namespace Commander_Updater
                     else if (programmierDateiHauptcontroller[e, 1] == 0x45)
                     {
                         // Die nachfolgenden 16 Datenbytes übernehmen
-                        for (i = 0; i < inc2e; i++)
+                        for (i = 0; i < datenLaenge1; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 4 + i] = (byte)(programmierDateiHauptcontroller[e + 1, 7 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 4 + i] = programmierDateiHauptcontroller[e + 1, 7 + i];
                             // ..  to the block description ..
                         }
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] += (byte)inc2e;
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] += (byte)datenLaenge1;
 
-                        for (i = 0; i < inc2i; i++)
+                        for (i = 0; i < datenLaenge2; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 4 + inc2e + i] = (byte)(programmierDateiHauptcontroller[e + 2, 7 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 4 + datenLaenge1 + i] = programmierDateiHauptcontroller[e + 2, 7 + i];
                             // ..  to the block description ..
                         }
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] += (byte)inc2i;
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] += (byte)datenLaenge2;
 
-                        for (i = 0; i < inc2m; i++)
+                        for (i = 0; i < datenLaenge3; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 4 + inc2e + inc2i + i] = (byte)(programmierDateiHauptcontroller[e + 3, 7 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 4 + datenLaenge1 + datenLaenge2 + i] = programmierDateiHauptcontroller[e + 3, 7 + i];
                             // ..  to the block description ..
                         }
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] += (byte)inc2m;
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] += (byte)datenLaenge3;
                         // Jetzt noch die Zeilennummer inkrementieren, damit der Rest wieder passt ..
                         e += 3;
                     }
                 }
 
-                if (((long)inc2a + 0x0010) == inc2d &&
-                    ((long)inc2a + 0x0020) == inc2h &&
-                    ((long)inc2a + 0x0030) == inc2l &&
-                    ((long)inc2a + 0x0040) == inc2o &&
-                    ((long)inc2a + 0x0050) != inc2r &&
-                    ((long)inc2b == 0x010) &&
-                    ((long)inc2e == 0x010) &&
-                    ((long)inc2i == 0x010) &&
-                    ((long)inc2m == 0x010))
+                if ((adresse0 + 0x0010) == adresse1 &&
+                    (adresse0 + 0x0020) == adresse2 &&
+                    (adresse0 + 0x0030) == adresse3 &&
+                    (adresse0 + 0x0040) == adresse4 &&
+                    (adresse0 + 0x0050) != adresse5 &&
+                    (datenLaenge0 == 0x010) &&
+                    (datenLaenge1 == 0x010) &&
+                    (datenLaenge2 == 0x010) &&
+                    (datenLaenge3 == 0x010))
                 {
                     // Die Daten für einen 16-Byte-Datenbereich !
 
                     if (programmierDateiHauptcontroller[e, 1] == 0x44)
                     {
                         // Die nachfolgenden 16 Datenbytes übernehmen
-                        for (i = 0; i < inc2e; i++)
+                        for (i = 0; i < datenLaenge1; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 3 + i] = (byte)(programmierDateiHauptcontroller[e + 1, 6 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 3 + i] = programmierDateiHauptcontroller[e + 1, 6 + i];
                             // ..  tp ibe block description ..
                         }
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] += (byte)inc2e;
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] += (byte)datenLaenge1;
                         // Die nachfolgenden 16 Datenbytes übernehmen
-                        for (i = 0; i < inc2i; i++)
+                        for (i = 0; i < datenLaenge2; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 3 + inc2e + i] = (byte)(programmierDateiHauptcontroller[e + 2, 6 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 3 + datenLaenge1 + i] = programmierDateiHauptcontroller[e + 2, 6 + i];
                             // ..  to the block description ..
                         }
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] += (byte)inc2i;
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] += (byte)datenLaenge2;
                         // Die nachfolgenden 16 Datenbytes übernehmen
-                        for (i = 0; i < inc2m; i++)
+                        for (i = 0; i < datenLaenge3; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 3 + inc2e + inc2i + i] = (byte)(programmierDateiHauptcontroller[e + 3, 6 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 3 + datenLaenge1 + datenLaenge2 + i] = programmierDateiHauptcontroller[e + 3, 6 + i];
                             // ..  to the block description ..
                         }
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] += (byte)inc2m;
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] += (byte)datenLaenge3;
                         // Die nachfolgenden 16 Datenbytes übernehmen
-                        for (i = 0; i < inc2p; i++)
+                        for (i = 0; i < datenLaenge4; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 3 + inc2e + inc2i + inc2m + i] = (byte)(programmierDateiHauptcontroller[e + 4, 6 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 3 + datenLaenge1 + datenLaenge2 + datenLaenge3 + i] = programmierDateiHauptcontroller[e + 4, 6 + i];
                             // ..  to the block description ..
                         }
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] += (byte)inc2p;
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] += (byte)datenLaenge4;
                         // Jetzt noch die Zeilennummer inkrementieren, damit der Rest wieder passt ..
                         e += 4;
                     }
@@ -782,33 +781,33 @@ namespace Commander_Updater
                     else if (programmierDateiHauptcontroller[e, 1] == 0x45)
                     {
                         // Die nachfolgenden 16 Datenbytes übernehmen
-                        for (i = 0; i < inc2e; i++)
+                        for (i = 0; i < datenLaenge1; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 4 + i] = (byte)(programmierDateiHauptcontroller[e + 1, 7 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 4 + i] = programmierDateiHauptcontroller[e + 1, 7 + i];
                             // ..  to the block description ..
                         }
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] += (byte)inc2e;
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] += (byte)datenLaenge1;
 
-                        for (i = 0; i < inc2i; i++)
+                        for (i = 0; i < datenLaenge2; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 4 + inc2e + i] = (byte)(programmierDateiHauptcontroller[e + 2, 7 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 4 + datenLaenge1 + i] = programmierDateiHauptcontroller[e + 2, 7 + i];
                             // ..  to the block description ..
                         }
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] += (byte)inc2i;
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] += (byte)datenLaenge2;
 
-                        for (i = 0; i < inc2m; i++)
+                        for (i = 0; i < datenLaenge3; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 4 + inc2e + inc2i + i] = (byte)(programmierDateiHauptcontroller[e + 3, 7 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 4 + datenLaenge1 + datenLaenge2 + i] = programmierDateiHauptcontroller[e + 3, 7 + i];
                             // ..  to the block description ..
                         }
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] += (byte)inc2m;
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] += (byte)datenLaenge3;
 
-                        for (i = 0; i < inc2p; i++)
+                        for (i = 0; i < datenLaenge4; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 4 + inc2e + inc2i + inc2m + i] = (byte)(programmierDateiHauptcontroller[e + 4, 7 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 4 + datenLaenge1 + datenLaenge2 + datenLaenge3 + i] = programmierDateiHauptcontroller[e + 4, 7 + i];
                             // ..  to the block description ..
                         }
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] += (byte)inc2p;
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] += (byte)datenLaenge4;
                         // Jetzt noch die Zeilennummer inkrementieren, damit der Rest wieder passt ..
                         e += 4;
                     }
@@ -816,58 +815,58 @@ namespace Commander_Updater
 
                 // Six consecutive rows is the longest chain. A seventh contiguous row starts a new
                 // output row on the next turn of the loop.
-                if (((long)inc2a + 0x0010) == inc2d &&
-                        ((long)inc2a + 0x0020) == inc2h &&
-                        ((long)inc2a + 0x0030) == inc2l &&
-                        ((long)inc2a + 0x0040) == inc2o &&
-                        ((long)inc2a + 0x0050) == inc2r &&
-                        ((long)inc2b == 0x010) &&
-                        ((long)inc2e == 0x010) &&
-                        ((long)inc2i == 0x010) &&
-                        ((long)inc2m == 0x010) &&
-                        ((long)inc2p == 0x010))
+                if ((adresse0 + 0x0010) == adresse1 &&
+                        (adresse0 + 0x0020) == adresse2 &&
+                        (adresse0 + 0x0030) == adresse3 &&
+                        (adresse0 + 0x0040) == adresse4 &&
+                        (adresse0 + 0x0050) == adresse5 &&
+                        (datenLaenge0 == 0x010) &&
+                        (datenLaenge1 == 0x010) &&
+                        (datenLaenge2 == 0x010) &&
+                        (datenLaenge3 == 0x010) &&
+                        (datenLaenge4 == 0x010))
                 {
                     // Die Daten für einen 16-Byte-Datenbereich !
 
                     if (programmierDateiHauptcontroller[e, 1] == 0x44)
                     {
                         // Die nachfolgenden 16 Datenbytes übernehmen
-                        for (i = 0; i < inc2e; i++)
+                        for (i = 0; i < datenLaenge1; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 3 + i] = (byte)(programmierDateiHauptcontroller[e + 1, 6 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 3 + i] = programmierDateiHauptcontroller[e + 1, 6 + i];
                             // ..  tp ibe block description ..
                         }
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] += (byte)inc2e;
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] += (byte)datenLaenge1;
                         // Die nachfolgenden 16 Datenbytes übernehmen
-                        for (i = 0; i < inc2i; i++)
+                        for (i = 0; i < datenLaenge2; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 3 + inc2e + i] = (byte)(programmierDateiHauptcontroller[e + 2, 6 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 3 + datenLaenge1 + i] = programmierDateiHauptcontroller[e + 2, 6 + i];
                             // ..  to the block description ..
                         }
                         // This is the same length update as the "+=" form used above, written with
                         // an explicit cast.
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] = (byte)(fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] + inc2i);
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] = (byte)(fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] + datenLaenge2);
                         // Die nachfolgenden 16 Datenbytes übernehmen
-                        for (i = 0; i < inc2m; i++)
+                        for (i = 0; i < datenLaenge3; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 3 + inc2e + inc2i + i] = (byte)(programmierDateiHauptcontroller[e + 3, 6 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 3 + datenLaenge1 + datenLaenge2 + i] = programmierDateiHauptcontroller[e + 3, 6 + i];
                             // ..  to the block description ..
                         }
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] = (byte)(fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] + inc2m);
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] = (byte)(fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] + datenLaenge3);
                         // Die nachfolgenden 16 Datenbytes übernehmen
-                        for (i = 0; i < inc2p; i++)
+                        for (i = 0; i < datenLaenge4; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 3 + inc2e + inc2i + inc2m + i] = (byte)(programmierDateiHauptcontroller[e + 4, 6 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 3 + datenLaenge1 + datenLaenge2 + datenLaenge3 + i] = programmierDateiHauptcontroller[e + 4, 6 + i];
                             // ..  to the block description ..
                         }
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] = (byte)(fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] + inc2p);
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] = (byte)(fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] + datenLaenge4);
                         // Die nachfolgenden 16 Datenbytes übernehmen
-                        for (i = 0; i < inc2q; i++)
+                        for (i = 0; i < datenLaenge5; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 3 + inc2e + inc2i + inc2m + inc2p + i] = (byte)(programmierDateiHauptcontroller[e + 5, 6 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 3 + datenLaenge1 + datenLaenge2 + datenLaenge3 + datenLaenge4 + i] = programmierDateiHauptcontroller[e + 5, 6 + i];
                             // ..  to the block description ..
                         }
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] = (byte)(fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] + inc2q);
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] = (byte)(fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] + datenLaenge5);
                         // Jetzt noch die Zeilennummer inkrementieren, damit der Rest wieder passt ..
                         e += 5;
                     }
@@ -875,40 +874,40 @@ namespace Commander_Updater
                     else if (programmierDateiHauptcontroller[e, 1] == 0x45)
                     {
                         // Die nachfolgenden 16 Datenbytes übernehmen
-                        for (i = 0; i < inc2e; i++)
+                        for (i = 0; i < datenLaenge1; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 4 + i] = (byte)(programmierDateiHauptcontroller[e + 1, 7 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 4 + i] = programmierDateiHauptcontroller[e + 1, 7 + i];
                             // ..  to the block description ..
                         }
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] += (byte)inc2e;
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] += (byte)datenLaenge1;
 
-                        for (i = 0; i < inc2i; i++)
+                        for (i = 0; i < datenLaenge2; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 4 + inc2e + i] = (byte)(programmierDateiHauptcontroller[e + 2, 7 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 4 + datenLaenge1 + i] = programmierDateiHauptcontroller[e + 2, 7 + i];
                             // ..  to the block description ..
                         }
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] += (byte)inc2i;
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] += (byte)datenLaenge2;
 
-                        for (i = 0; i < inc2m; i++)
+                        for (i = 0; i < datenLaenge3; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 4 + inc2e + inc2i + i] = (byte)(programmierDateiHauptcontroller[e + 3, 7 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 4 + datenLaenge1 + datenLaenge2 + i] = programmierDateiHauptcontroller[e + 3, 7 + i];
                             // ..  to the block description ..
                         }
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] += (byte)inc2m;
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] += (byte)datenLaenge3;
 
-                        for (i = 0; i < inc2p; i++)
+                        for (i = 0; i < datenLaenge4; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 4 + inc2e + inc2i + inc2m + i] = (byte)(programmierDateiHauptcontroller[e + 4, 7 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 4 + datenLaenge1 + datenLaenge2 + datenLaenge3 + i] = programmierDateiHauptcontroller[e + 4, 7 + i];
                             // ..  to the block description ..
                         }
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] += (byte)inc2p;
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] += (byte)datenLaenge4;
 
-                        for (i = 0; i < inc2q; i++)
+                        for (i = 0; i < datenLaenge5; i++)
                         {
-                            fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, (long)inc2b + 3 + 4 + inc2e + inc2i + inc2m + inc2p + i] = (byte)(programmierDateiHauptcontroller[e + 5, 7 + i]);
+                            fujitsu_generierte_7_bloecke_datei[ausgabeZeile, datenLaenge0 + 3 + 4 + datenLaenge1 + datenLaenge2 + datenLaenge3 + datenLaenge4 + i] = programmierDateiHauptcontroller[e + 5, 7 + i];
                             // ..  to the block description ..
                         }
-                        fujitsu_generierte_7_bloecke_datei[me_chip_akt_sector, 2] += (byte)inc2q;
+                        fujitsu_generierte_7_bloecke_datei[ausgabeZeile, 2] += (byte)datenLaenge5;
                         // Jetzt noch die Zeilennummer inkrementieren, damit der Rest wieder passt ..
                         e += 5;
                     }
@@ -916,7 +915,7 @@ namespace Commander_Updater
 
                 // Merged rows leave fewer output rows than input rows. The remaining rows of the
                 // local buffer keep the 0x4b marker set at the start of the method.
-                me_chip_akt_sector++;
+                ausgabeZeile++;
             }
 
 
@@ -926,7 +925,7 @@ namespace Commander_Updater
                 programmierDateiHauptcontroller[e, 0] = 0x4b;   // Die Datei ist ein Array von 16-Byte-Blöcken ..
                 for (i = 0; i < FUJITSU_LAENGE_ZEILE; i++)
                 {
-                    programmierDateiHauptcontroller[e, i] = (byte)fujitsu_generierte_7_bloecke_datei[e, i];
+                    programmierDateiHauptcontroller[e, i] = fujitsu_generierte_7_bloecke_datei[e, i];
                 }
             }
 
