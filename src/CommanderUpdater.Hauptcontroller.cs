@@ -16,13 +16,13 @@ namespace Commander_Updater
             // This is the same state machine as hauptControllerProgrammieren, except that no port
             // is opened and lines go through sendeNachrichtAnCommanderDLL. States: 1 is setup, 100
             // reads the next row, 103 sends it and handles the result, and 1000 ends the loop.
-            uint rueckgabe = 1;
+            uint zustand = 1;
 
-            Int32 zeile = 400000;
+            Int32 zeile = ANZAHL_PROGRAMMIER_ZEILEN_FUJITSU;
             UInt32 ergebnis;
             UInt32 zaehler = 0;
-            Int32 m_versuch = 5;
-            Int32 n_versuch = 3;
+            Int32 neustartVersuche = 5;
+            Int32 sendeVersuche = 3;
 
             UInt64 adresseCode = 0;
             UInt64 adresseCodeAlt = 0;
@@ -30,9 +30,9 @@ namespace Commander_Updater
             UInt64 adresseSendeBufferCode = 0;
             UInt64 anzahlZeilen = 0;
 
-            while (rueckgabe != 1000)
+            while (zustand != 1000)
             {
-                switch (rueckgabe)
+                switch (zustand)
                 {
                     // Eine neue Firmware programmieren und Speicher (FLASH-ROM) löschen
                     // ----
@@ -40,7 +40,7 @@ namespace Commander_Updater
                         // The scan and the countdown work the same way as in
                         // hauptControllerProgrammieren. Rows with 0x4B in column 0 at the top are
                         // skipped; without a used row nothing is sent.
-                        zeile = 399999;
+                        zeile = ANZAHL_PROGRAMMIER_ZEILEN_FUJITSU - 1;
                         while ((zeile >= 0) && (programmierDateiHauptcontroller[zeile, 0] == 0x4B))
                             zeile--;
                         zeile = zeile + 1;
@@ -52,7 +52,7 @@ namespace Commander_Updater
 
 
                         lblProgrammierSchritt.Text = "Programmiere Controller 3 / 3...";
-                        rueckgabe = 100;
+                        zustand = 100;
                         break;
 
                     // Eine Zeile aus der Sendedatei lesen und die Fortschrittsanzeige rollen
@@ -62,7 +62,7 @@ namespace Commander_Updater
                         zeile--;
                         if (zeile < 0)
                         {
-                            rueckgabe = 1000;
+                            zustand = 1000;
                         }
                         else
                         {
@@ -94,9 +94,9 @@ namespace Commander_Updater
                                 }
                                 // Each new address gets its own budget of 3 restarts.
                                 if (adresseCode != adresseCodeAlt)
-                                    m_versuch = 3;
+                                    neustartVersuche = 3;
                             }
-                            rueckgabe = 103;
+                            zustand = 103;
                         }
                         break;
 
@@ -162,8 +162,8 @@ namespace Commander_Updater
                             protokoll.WriteLine("Fehler beim prorgrammieren des Speichern: Fehlernummer " + ergebnis.ToString() + ", Zeile: " + zeile.ToString() + ".");
                             protokoll.Flush();
                             // A line is sent up to three times before a block restart is tried.
-                            n_versuch--;
-                            if (n_versuch > 0)
+                            sendeVersuche--;
+                            if (sendeVersuche > 0)
                             {
                                 // er zeile nocheinmal und überspringe die Adresse nicht
                                 // -----------------------------------------------------
@@ -172,19 +172,19 @@ namespace Commander_Updater
                             }
                             else
                             {
-                                if (m_versuch > 0)
+                                if (neustartVersuche > 0)
                                 {
                                     // The restart walks back over rows already sent, up to the
                                     // next 0x4D row or a 0x4C row matching byte 2 of
                                     // INTERNES_FLASH[5], with 399998 as the upper bound. The
                                     // increment after it makes case 100 resend that row.
-                                    while ((programmierDateiHauptcontroller[zeile, 1] != 0x4C || programmierDateiHauptcontroller[zeile, 3] != (byte)((INTERNES_FLASH[(Int32)5] & 0xFF0000) >> (Int32)16)) && programmierDateiHauptcontroller[zeile, 1] != 0x4D && zeile < 399998)
+                                    while ((programmierDateiHauptcontroller[zeile, 1] != 0x4C || programmierDateiHauptcontroller[zeile, 3] != (byte)((INTERNES_FLASH[5] & 0xFF0000) >> 16)) && programmierDateiHauptcontroller[zeile, 1] != 0x4D && zeile < ANZAHL_PROGRAMMIER_ZEILEN_FUJITSU - 2)
                                         zeile++;
                                     protokoll.WriteLine("Neustart ab Zeile: " + zeile.ToString() + ".");
                                     protokoll.Flush();
                                     zeile++;
-                                    m_versuch--;
-                                    rueckgabe = 100;
+                                    neustartVersuche--;
+                                    zustand = 100;
                                 }
                                 else
                                 {
@@ -192,7 +192,7 @@ namespace Commander_Updater
                                     // ----------------------------------
                                     protokoll.WriteLine("Fehler beim Programmieren des Speichers.");
                                     protokoll.Flush();
-                                    rueckgabe = 1000;
+                                    zustand = 1000;
                                     return SENDE_FEHLER_KEINE_VERSUCHE_MEHR;
                                 }
                             }
@@ -203,8 +203,8 @@ namespace Commander_Updater
                             {
                                 if (programmierDateiHauptcontroller[zeile, 1] == 0x4D)
                                 {
-                                    // This records the last address sent without error, which line
-                                    // 91 compares against.
+                                    // This records the last address sent without error, which case
+                                    // 100 compares against.
                                     adresseCodeAlt = programmierDateiHauptcontroller[zeile, 3];
                                     adresseCodeAlt = (adresseCodeAlt * 0x100) + programmierDateiHauptcontroller[zeile, 4];
                                     adresseCodeAlt = (adresseCodeAlt * 0x100) + programmierDateiHauptcontroller[zeile, 5];
@@ -217,8 +217,8 @@ namespace Commander_Updater
                                     adresseCodeAlt = (adresseCodeAlt * 0x100) + programmierDateiHauptcontroller[zeile, 5];
                                 }
                             }
-                            n_versuch = 3;
-                            rueckgabe = 100;
+                            sendeVersuche = 3;
+                            zustand = 100;
                         }
                         break;
 
@@ -242,13 +242,13 @@ namespace Commander_Updater
             // the port, 100 fetches the next row downward, 103 sends it with retry and restart,
             // and 1000 ends. The result is 0 on success, 200 or 201 if the port cannot be opened,
             // and SENDE_FEHLER_KEINE_VERSUCHE_MEHR when retries run out.
-            uint rueckgabe = 1;
+            uint zustand = 1;
 
-            Int32 zeile = 400000;
+            Int32 zeile = ANZAHL_PROGRAMMIER_ZEILEN_FUJITSU;
             UInt32 ergebnis;
             UInt32 zaehler = 0;
-            Int32 m_versuch = 5;
-            Int32 n_versuch = 3;
+            Int32 neustartVersuche = 5;
+            Int32 sendeVersuche = 3;
 
             UInt64 adresseCode = 0;
             UInt64 adresseCodeAlt = 0;
@@ -256,9 +256,9 @@ namespace Commander_Updater
             UInt64 adresseSendeBufferCode = 0;
             UInt64 anzahlZeilen = 0;
 
-            while (rueckgabe != 1000)
+            while (zustand != 1000)
             {
-                switch (rueckgabe)
+                switch (zustand)
                 {
                     // Eine neue Firmware programmieren und Speicher (FLASH-ROM) löschen
                     // ----
@@ -268,7 +268,7 @@ namespace Commander_Updater
                         // counted as unused. For example, if rows 0 to 999 are used and every row
                         // from 1000 on holds 0x4B, zeile becomes 1000 and rows 999 down to 0 are
                         // sent. If every row holds 0x4B, zeile becomes 0 and nothing is sent.
-                        zeile = 399999;
+                        zeile = ANZAHL_PROGRAMMIER_ZEILEN_FUJITSU - 1;
                         while ((zeile >= 0) && (programmierDateiHauptcontroller[zeile, 0] == 0x4B))
                             zeile--;
                         zeile = zeile + 1;
@@ -294,7 +294,7 @@ namespace Commander_Updater
                             // end the routine before anything is sent.
                             protokoll.WriteLine("IO Fehler beim öffnen des Comport: " + e.Message);
                             protokoll.Flush();
-                            rueckgabe = 1000;
+                            zustand = 1000;
                             return 201;
                         }
                         catch (UnauthorizedAccessException e)
@@ -302,18 +302,17 @@ namespace Commander_Updater
                             // A port in use by another program: nothing can be sent, 200.
                             protokoll.WriteLine("ComPort-Fehler: " + e.Message + ".");
                             protokoll.Flush();
-                            string meldung = e.Message;    // Zugriffsverweigerung
-                            rueckgabe = 1000;
+                            zustand = 1000;
                             return 200;
                         }
                         catch (Exception e)
                         {
                             protokoll.WriteLine("Fehler beim öffnen des Comport: " + e.Message);
                             protokoll.Flush();
-                            rueckgabe = 1000;
+                            zustand = 1000;
                             return 200;
                         }
-                        rueckgabe = 100;
+                        zustand = 100;
                         break;
 
                     // Eine Zeile aus der Sendedatei lesen und die Fortschrittsanzeige rollen
@@ -324,7 +323,7 @@ namespace Commander_Updater
                         zeile--;
                         if (zeile < 0)
                         {
-                            rueckgabe = 1000;
+                            zustand = 1000;
                         }
                         else
                         {
@@ -363,14 +362,14 @@ namespace Commander_Updater
                                     adresseCode = (adresseCode * 0x100) + programmierDateiHauptcontroller[zeile, 4];
                                     adresseCode = (adresseCode * 0x100) + programmierDateiHauptcontroller[zeile, 5];
                                 }
-                                // m_versuch counts the block restarts. A row carrying an address
+                                // neustartVersuche counts the block restarts. A row carrying an address
                                 // different from the last one sent without error gets a new budget
                                 // of 3, so the limit applies per address and not to the whole
                                 // file.
                                 if (adresseCode != adresseCodeAlt)
-                                    m_versuch = 3;
+                                    neustartVersuche = 3;
                             }
-                            rueckgabe = 103;
+                            zustand = 103;
                         }
                         break;
 
@@ -440,11 +439,11 @@ namespace Commander_Updater
                             // -----------
                             protokoll.WriteLine("Fehler beim prorgrammieren des Speichern: Fehlernummer " + ergebnis.ToString() + ", Zeile: " + zeile.ToString() + ".");
                             protokoll.Flush();
-                            // n_versuch allows three sends of the same line. rueckgabe stays at
+                            // sendeVersuche allows three sends of the same line. zustand stays at
                             // 103 and nachrichtBuffer is unchanged, so the identical line is sent
                             // again.
-                            n_versuch--;
-                            if (n_versuch > 0)
+                            sendeVersuche--;
+                            if (sendeVersuche > 0)
                             {
                                 // er zeile nocheinmal und überspringe die Adresse nicht
                                 // -----------------------------------------------------
@@ -453,17 +452,17 @@ namespace Commander_Updater
                             }
                             else
                             {
-                                // n_versuch is not reset on this path. So after a restart, the
+                                // sendeVersuche is not reset on this path. So after a restart, the
                                 // next failed line comes straight back here instead of being
-                                // resent, until a line succeeds and line 443 sets it back to 3.
-                                if (m_versuch > 0)
+                                // resent, until a line succeeds and sets it back to 3.
+                                if (neustartVersuche > 0)
                                 {
                                     // After three failed sends of one line, this walks forward to
                                     // higher row indices, back over rows already sent, until it
                                     // reaches a row of type 0x4D or a 0x4C row whose byte 3 equals
                                     // bits 16 to 23 of INTERNES_FLASH[5]. The walk stops at row
                                     // 399998 at the latest. Sending then restarts from that row.
-                                    while ((programmierDateiHauptcontroller[zeile, 1] != 0x4C || programmierDateiHauptcontroller[zeile, 3] != (byte)((INTERNES_FLASH[(Int32)5] & 0xFF0000) >> (Int32)16)) && programmierDateiHauptcontroller[zeile, 1] != 0x4D && zeile < 399998)
+                                    while ((programmierDateiHauptcontroller[zeile, 1] != 0x4C || programmierDateiHauptcontroller[zeile, 3] != (byte)((INTERNES_FLASH[5] & 0xFF0000) >> 16)) && programmierDateiHauptcontroller[zeile, 1] != 0x4D && zeile < ANZAHL_PROGRAMMIER_ZEILEN_FUJITSU - 2)
                                         zeile++;
                                     protokoll.WriteLine("Neustart ab Zeile: " + zeile.ToString() + ".");
                                     protokoll.Flush();
@@ -471,8 +470,8 @@ namespace Commander_Updater
                                     // because case 100 decrements first. Without this increment
                                     // the boundary row itself would be skipped.
                                     zeile++;
-                                    m_versuch--;
-                                    rueckgabe = 100;
+                                    neustartVersuche--;
+                                    zustand = 100;
                                 }
                                 else
                                 {
@@ -480,7 +479,7 @@ namespace Commander_Updater
                                     // ----------------------------------
                                     protokoll.WriteLine("Fehler beim Programmieren des Speichers.");
                                     protokoll.Flush();
-                                    rueckgabe = 1000;
+                                    zustand = 1000;
                                     // Both budgets are used up, so the run stops here. The caller
                                     // sees a nonzero result and aborts the whole update.
                                     return SENDE_FEHLER_KEINE_VERSUCHE_MEHR;
@@ -494,7 +493,7 @@ namespace Commander_Updater
                                 if (programmierDateiHauptcontroller[zeile, 1] == 0x4D)
                                 {
                                     // The address is recorded only after a row of type 0x4D or
-                                    // 0x4C was sent without error. Line 326 compares against it,
+                                    // 0x4C was sent without error. Case 100 compares against it,
                                     // so a failed row never counts as the current address.
                                     adresseCodeAlt = programmierDateiHauptcontroller[zeile, 3];
                                     adresseCodeAlt = (adresseCodeAlt * 0x100) + programmierDateiHauptcontroller[zeile, 4];
@@ -509,8 +508,8 @@ namespace Commander_Updater
                                 }
                             }
                             // A successful line restores the three sends for the next line.
-                            n_versuch = 3;
-                            rueckgabe = 100;
+                            sendeVersuche = 3;
+                            zustand = 100;
                         }
                         break;
 
@@ -647,7 +646,6 @@ namespace Commander_Updater
             String zeileOriginal = "";
             String zeileComplement = "";
             String zeileComplementText;
-            Int64 Offset;
             Boolean weiterLesen;
             Int64 laenge = 0;
             Int64 zaehlerStart = 0;
@@ -709,7 +707,6 @@ namespace Commander_Updater
                         // This first read consumes one character before the loop. It is neither
                         // counted in zaehlerGesamt nor kept in zeileOriginal.
                         s_byte = (byte)Datei1In.Read();
-                        tempByte = 0x5A;
                         Int64 Filelaenge = new System.IO.FileInfo(Datei1).Length;
 
                         while (zaehlerGesamt < Filelaenge)
@@ -790,18 +787,17 @@ namespace Commander_Updater
                                 // The key index is the high byte XOR the low byte of nummer. For
                                 // example, 123 gives 0x00 ^ 0x7B = 0x7B, and 300 (0x012C) gives
                                 // 0x01 ^ 0x2C = 0x2D.
-                                lowByte = (Byte)((nummer & 0xFF00) / (UInt16)0x100);
-                                highByte = (Byte)(nummer & 0xFF);
-                                lowByte = (Byte)(lowByte ^ highByte);
+                                highByte = (Byte)((nummer & 0xFF00) / 0x100);
+                                lowByte = (Byte)(nummer & 0xFF);
+                                highByte = (Byte)(highByte ^ lowByte);
                                 charArrayZeile = zeileComplement.ToCharArray();
                                 zeileComplementText = "";
-                                Offset = 0;
                                 // Every character except the last three is XORed with the same
                                 // table entry. The last three collected characters are not
                                 // written.
-                                for (i = Offset; i < zeileComplement.Length - 3; i++)
+                                for (i = 0; i < zeileComplement.Length - 3; i++)
                                 {
-                                    tempByte = (Byte)(charArrayZeile[i] ^ tabCRC8[lowByte]);
+                                    tempByte = (Byte)(charArrayZeile[i] ^ tabCRC8[highByte]);
                                     zeileComplementText = zeileComplementText + (char)tempByte;
                                 }
                                 Datei1Out.WriteLine(zeileComplementText);
@@ -809,7 +805,7 @@ namespace Commander_Updater
                                 // The label shows a sample only once every 256 records, to limit
                                 // redraws.
                                 if (zeilenNummer % 0x100 == 0x80)
-                                    lblSchritt.Text = nummer.ToString() + "-" + lowByte.ToString() + "-" + zeileComplementText;
+                                    lblSchritt.Text = nummer.ToString() + "-" + highByte.ToString() + "-" + zeileComplementText;
                             }
                         }
                     }
@@ -852,7 +848,6 @@ namespace Commander_Updater
             String zeileOriginal = "";
             String zeileComplement = "";
             String zeileComplementText;
-            Int64 Offset;
             Boolean weiterLesen;
             Int64 laenge = 0;
             Int64 zaehlerStart = 0;
@@ -886,10 +881,9 @@ namespace Commander_Updater
                 {
                     File.Delete(Datei2Temp);
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
                     MessageBox.Show("Fehler beim Löschen der temporären Dateien.", "Fehler...", MessageBoxButtons.OK);
-                    string meldung = e.Message;
                     protokoll.WriteLine("Fehler beim Löschen der temporären Dateien.");
                     protokoll.Flush();
                     return false;
@@ -900,17 +894,16 @@ namespace Commander_Updater
             try
             {
                 // Latin-1 liest jedes Byte als ein Zeichen, auch die verschlüsselten Bytes ab 0x80.
-                using (StreamReader Datei1In = new StreamReader(Datei2, System.Text.Encoding.GetEncoding(28591), false))
+                using (StreamReader Datei2In = new StreamReader(Datei2, System.Text.Encoding.GetEncoding(28591), false))
                 {
-                    using (StreamWriter Datei1Out = new StreamWriter(Datei2Temp))
+                    using (StreamWriter Datei2Out = new StreamWriter(Datei2Temp))
                     {
                         zeilenNummer = 0;
                         nummer = 0;
                         Int64 zaehlerGesamt = 0;
                         // The first character is consumed before the loop and is not part of any
                         // header.
-                        s_byte = (byte)Datei1In.Read();
-                        tempByte = 0x5A;
+                        s_byte = (byte)Datei2In.Read();
                         Int64 Filelaenge = new System.IO.FileInfo(Datei2).Length;
 
                         while (zaehlerGesamt < Filelaenge)
@@ -923,7 +916,7 @@ namespace Commander_Updater
                                 switch (regelung)
                                 {
                                     case 1:
-                                        s_byte = (byte)Datei1In.Read();
+                                        s_byte = (byte)Datei2In.Read();
                                         zaehlerGesamt++;
                                         zeileOriginal = zeileOriginal + (char)s_byte;
                                         laenge = 0;
@@ -931,7 +924,7 @@ namespace Commander_Updater
                                             regelung++;             // wait for Text line in the programfile
                                         break;
                                     case 2:
-                                        s_byte = (byte)Datei1In.Read();               // whrite header
+                                        s_byte = (byte)Datei2In.Read();               // whrite header
                                         zaehlerGesamt++;
                                         // A length byte of 0 ends reading by moving the counter
                                         // past the file length.
@@ -940,11 +933,11 @@ namespace Commander_Updater
                                         laenge = s_byte + 0x03;                     // Get the got of the next data block
                                         regelung++;
                                         zeileComplement = "";
-                                        s_byte = (byte)Datei1In.Read();
+                                        s_byte = (byte)Datei2In.Read();
                                         zaehlerGesamt++;
                                         break;
                                     default:
-                                        s_byte = (byte)Datei1In.Read();               // Write Text/data from file
+                                        s_byte = (byte)Datei2In.Read();               // Write Text/data from file
                                         zaehlerGesamt++;
                                         zeileComplement = zeileComplement + (char)s_byte;
                                         zaehlerStart++;
@@ -975,23 +968,22 @@ namespace Commander_Updater
                                 {
                                     nummer = (UInt16)((nummer * 10) + nummerAlsText.ToCharArray()[i] - 0x30);
                                 }
-                                lowByte = (Byte)((nummer & 0xFF00) / (UInt16)0x100);
-                                highByte = (Byte)(nummer & 0xFF);
-                                lowByte = (Byte)(lowByte ^ highByte);
+                                highByte = (Byte)((nummer & 0xFF00) / 0x100);
+                                lowByte = (Byte)(nummer & 0xFF);
+                                highByte = (Byte)(highByte ^ lowByte);
                                 charArrayZeile = zeileComplement.ToCharArray();
                                 zeileComplementText = "";
-                                Offset = 0;
                                 // The last three characters of each record are dropped before
                                 // writing.
-                                for (i = Offset; i < zeileComplement.Length - 3; i++)
+                                for (i = 0; i < zeileComplement.Length - 3; i++)
                                 {
-                                    tempByte = (Byte)(charArrayZeile[i] ^ tabCRC8[lowByte]);
+                                    tempByte = (Byte)(charArrayZeile[i] ^ tabCRC8[highByte]);
                                     zeileComplementText = zeileComplementText + (char)tempByte;
                                 }
-                                Datei1Out.WriteLine(zeileComplementText);
+                                Datei2Out.WriteLine(zeileComplementText);
 
                                 if (zeilenNummer % 0x100 == 0x80)
-                                    lblSchritt.Text = nummer.ToString() + "-" + lowByte.ToString() + "-" + zeileComplementText;
+                                    lblSchritt.Text = nummer.ToString() + "-" + highByte.ToString() + "-" + zeileComplementText;
                             }
                         }
                     }
