@@ -204,7 +204,6 @@ namespace Commander_Updater
             int laengeSenden = 0;
             uint gesendeteBytes = 0u;
             uint verfuegbareBytes = 0u;
-            uint zuLesendeBytes = 0u;
             int verbindungsVersuche = 0;
             uint wartezeit = 0u;
             while (sendeStatus != 1000u)
@@ -288,8 +287,7 @@ namespace Commander_Updater
                                 // incoming bytes cannot overrun antwort.
                                 if (anzahlPuffer > antwort.Length)
                                     anzahlPuffer = (uint)antwort.Length;
-                                zuLesendeBytes = anzahlPuffer;
-                                ftdiStatus = myFTDIDevices.Read(antwort, zuLesendeBytes, ref verfuegbareBytes);
+                                ftdiStatus = myFTDIDevices.Read(antwort, anzahlPuffer, ref verfuegbareBytes);
                                 // The reply carries its own length in byte 2, and it must match
                                 // the length the caller expects. This is checked before the
                                 // checksum because the checksum position depends on that byte.

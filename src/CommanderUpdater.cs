@@ -79,7 +79,7 @@ namespace Commander_Updater
             // The fill starts at row 1 so the start record in row 0 survives. It also clears rows
             // left from an earlier file, which the sender would otherwise transmit after the new
             // data.
-            for (zeile = 1; zeile < 10000; zeile++)
+            for (zeile = 1; zeile < ANZAHL_PROGRAMMIER_ZEILEN_AVR; zeile++)
             {
                 programmierDateiTouchcontroller[zeile, 0] = (byte)'K';    // NOP - No Operation
 
@@ -429,7 +429,7 @@ namespace Commander_Updater
                         }
                         programmierZeile += 1;
                     }
-                    this.pgbFortschritt.Value = (int)(this.pgbFortschritt.Value + lesePuffer.Length);
+                    this.pgbFortschritt.Value = this.pgbFortschritt.Value + lesePuffer.Length;
                     this.pgbFortschritt.Refresh();
                 }
                 else
@@ -595,7 +595,7 @@ namespace Commander_Updater
                         }
                         programmierZeile += 1;
                     }
-                    this.pgbFortschritt.Value = (int)(this.pgbFortschritt.Value + lesePuffer.Length);
+                    this.pgbFortschritt.Value = this.pgbFortschritt.Value + lesePuffer.Length;
                     this.pgbFortschritt.Refresh();
                 }
                 else
@@ -623,31 +623,29 @@ namespace Commander_Updater
         /// </summary>
         private byte asciiToHex(string zeile)
         {
-            char[] puffer = zeile.ToCharArray();
-            char wert = puffer[0];
-            switch (wert)
+            switch (zeile[0])
             {
            
-                    case '0': return (byte)0x0;
-                    case '1': return (byte)0x01;
-                    case '2': return (byte)0x02;
-                    case '3': return (byte)0x03;
-                    case '4': return (byte)0x04;
-                    case '5': return (byte)0x05;
-                    case '6': return (byte)0x06;
-                    case '7': return (byte)0x07;
-                    case '8': return (byte)0x08;
-                    case '9': return (byte)0x09;
-                    case 'A': return (byte)0x0A;
-                    case 'B': return (byte)0x0B;
-                    case 'C': return (byte)0x0C;
-                    case 'D': return (byte)0x0D;
-                    case 'E': return (byte)0x0E;
-                    case 'F': return (byte)0x0F;
+                    case '0': return 0x0;
+                    case '1': return 0x01;
+                    case '2': return 0x02;
+                    case '3': return 0x03;
+                    case '4': return 0x04;
+                    case '5': return 0x05;
+                    case '6': return 0x06;
+                    case '7': return 0x07;
+                    case '8': return 0x08;
+                    case '9': return 0x09;
+                    case 'A': return 0x0A;
+                    case 'B': return 0x0B;
+                    case 'C': return 0x0C;
+                    case 'D': return 0x0D;
+                    case 'E': return 0x0E;
+                    case 'F': return 0x0F;
            
 
             }
-            return (byte)0x00;
+            return 0x00;
         }
 
         /// <summary>

@@ -131,8 +131,7 @@ namespace Commander_Updater
         /// <returns>String Hinweistext</returns>
         public String getTextHinweisCommanderFalscherModus()
         {
-            // The doubled parentheses around the switch value have no effect on the result.
-            switch ((this.aktuelleSprache))
+            switch (this.aktuelleSprache)
             {
                 case Texte.SPRACHE_ENGLISCH:
                     // Lines are joined with "\n\r", the reverse of the Windows "\r\n" order. The
