@@ -27,7 +27,6 @@ namespace Commander_Updater
             UInt64 adresseCode = 0;
             UInt64 adresseCodeAlt = 0;
             Byte[] nachrichtBuffer = new Byte[FUJITSU_LAENGE_ZEILE];
-            UInt64 adresseSendeBufferCode = 0;
             UInt64 anzahlZeilen = 0;
 
             while (zustand != 1000)
@@ -109,45 +108,25 @@ namespace Commander_Updater
                             // Schreibe Code in das FLASH
                             // -------------------------------
                             case 0x46:
-                                adresseSendeBufferCode = programmierDateiHauptcontroller[zeile, 3];
-                                adresseSendeBufferCode = (adresseSendeBufferCode * 0x100) + programmierDateiHauptcontroller[zeile, 4];
-                                adresseSendeBufferCode = (adresseSendeBufferCode * 0x100) + programmierDateiHauptcontroller[zeile, 5];
-
                                 ergebnis = sendeNachrichtAnCommanderDLL(nachrichtBuffer, nachrichtBuffer[2], 5, 180);
                                 break;
 
                             // Diesen Teil sollte der COMMANDER nicht mehr erhalten
                             case 0x44:
-                                adresseSendeBufferCode = programmierDateiHauptcontroller[zeile, 3];
-                                adresseSendeBufferCode = (adresseSendeBufferCode * 0x100) + programmierDateiHauptcontroller[zeile, 4];
-                                adresseSendeBufferCode = (adresseSendeBufferCode * 0x100) + programmierDateiHauptcontroller[zeile, 5];
-
                                 ergebnis = sendeNachrichtAnCommanderDLL(nachrichtBuffer, nachrichtBuffer[2], 5, 3);
                                 break;
 
                             // Code im Bereitsch FIRMWARE ( 0xXX 0xX78000 bis 0xX7FFFF ) in das Flash programmieren
                             case 0x4C:
-                                adresseSendeBufferCode = programmierDateiHauptcontroller[zeile, 3];
-                                adresseSendeBufferCode = (adresseSendeBufferCode * 0x100) + programmierDateiHauptcontroller[zeile, 4];
-                                adresseSendeBufferCode = (adresseSendeBufferCode * 0x100) + programmierDateiHauptcontroller[zeile, 5];
-
                                 ergebnis = sendeNachrichtAnCommanderDLL(nachrichtBuffer, nachrichtBuffer[2], 5, 180);
                                 break;
 
                             // Diesen Teil sollte der COMMANDER nicht mehr erhalten
                             case 0x45:
-                                adresseSendeBufferCode = programmierDateiHauptcontroller[zeile, 3];
-                                adresseSendeBufferCode = (adresseSendeBufferCode * 0x100) + programmierDateiHauptcontroller[zeile, 4];
-                                adresseSendeBufferCode = (adresseSendeBufferCode * 0x100) + programmierDateiHauptcontroller[zeile, 5];
-                                adresseSendeBufferCode = (adresseSendeBufferCode * 0x100) + programmierDateiHauptcontroller[zeile, 6];
                                 ergebnis = sendeNachrichtAnCommanderDLL(nachrichtBuffer, nachrichtBuffer[2], 5, 3);
                                 break;
 
                             case 0x4D:
-                                adresseSendeBufferCode = programmierDateiHauptcontroller[zeile, 3];
-                                adresseSendeBufferCode = (adresseSendeBufferCode * 0x100) + programmierDateiHauptcontroller[zeile, 4];
-                                adresseSendeBufferCode = (adresseSendeBufferCode * 0x100) + programmierDateiHauptcontroller[zeile, 5];
-                                adresseSendeBufferCode = (adresseSendeBufferCode * 0x100) + programmierDateiHauptcontroller[zeile, 6];
                                 ergebnis = sendeNachrichtAnCommanderDLL(nachrichtBuffer, nachrichtBuffer[2], 5, 3);
                                 break;
                         }
@@ -253,7 +232,6 @@ namespace Commander_Updater
             UInt64 adresseCode = 0;
             UInt64 adresseCodeAlt = 0;
             Byte[] nachrichtBuffer = new Byte[FUJITSU_LAENGE_ZEILE];
-            UInt64 adresseSendeBufferCode = 0;
             UInt64 anzahlZeilen = 0;
 
             while (zustand != 1000)
@@ -385,10 +363,6 @@ namespace Commander_Updater
                             // Schreibe Code in das FLASH
                             // -------------------------------
                             case 0x46:
-                                adresseSendeBufferCode = programmierDateiHauptcontroller[zeile, 3];
-                                adresseSendeBufferCode = (adresseSendeBufferCode * 0x100) + programmierDateiHauptcontroller[zeile, 4];
-                                adresseSendeBufferCode = (adresseSendeBufferCode * 0x100) + programmierDateiHauptcontroller[zeile, 5];
-
                                 // Lines of type 0x46 and 0x4C are called with 180 as the last
                                 // argument, while the others use 3.
                                 ergebnis = sendeNachrichtAnCommander(nachrichtBuffer, nachrichtBuffer[2], 5, 180);
@@ -396,36 +370,20 @@ namespace Commander_Updater
 
                             // Diesen Teil sollte der COMMANDER nicht mehr erhalten
                             case 0x44:
-                                adresseSendeBufferCode = programmierDateiHauptcontroller[zeile, 3];
-                                adresseSendeBufferCode = (adresseSendeBufferCode * 0x100) + programmierDateiHauptcontroller[zeile, 4];
-                                adresseSendeBufferCode = (adresseSendeBufferCode * 0x100) + programmierDateiHauptcontroller[zeile, 5];
-
                                 ergebnis = sendeNachrichtAnCommander(nachrichtBuffer, nachrichtBuffer[2], 5, 3);
                                 break;
 
                             // Code im Bereitsch FIRMWARE ( 0xXX 0xX78000 bis 0xX7FFFF ) in das Flash programmieren
                             case 0x4C:
-                                adresseSendeBufferCode = programmierDateiHauptcontroller[zeile, 3];
-                                adresseSendeBufferCode = (adresseSendeBufferCode * 0x100) + programmierDateiHauptcontroller[zeile, 4];
-                                adresseSendeBufferCode = (adresseSendeBufferCode * 0x100) + programmierDateiHauptcontroller[zeile, 5];
-
                                 ergebnis = sendeNachrichtAnCommander(nachrichtBuffer, nachrichtBuffer[2], 5, 180);
                                 break;
 
                             // Diesen Teil sollte der COMMANDER nicht mehr erhalten
                             case 0x45:
-                                adresseSendeBufferCode = programmierDateiHauptcontroller[zeile, 3];
-                                adresseSendeBufferCode = (adresseSendeBufferCode * 0x100) + programmierDateiHauptcontroller[zeile, 4];
-                                adresseSendeBufferCode = (adresseSendeBufferCode * 0x100) + programmierDateiHauptcontroller[zeile, 5];
-                                adresseSendeBufferCode = (adresseSendeBufferCode * 0x100) + programmierDateiHauptcontroller[zeile, 6];
                                 ergebnis = sendeNachrichtAnCommander(nachrichtBuffer, nachrichtBuffer[2], 5, 3);
                                 break;
 
                             case 0x4D:
-                                adresseSendeBufferCode = programmierDateiHauptcontroller[zeile, 3];
-                                adresseSendeBufferCode = (adresseSendeBufferCode * 0x100) + programmierDateiHauptcontroller[zeile, 4];
-                                adresseSendeBufferCode = (adresseSendeBufferCode * 0x100) + programmierDateiHauptcontroller[zeile, 5];
-                                adresseSendeBufferCode = (adresseSendeBufferCode * 0x100) + programmierDateiHauptcontroller[zeile, 6];
                                 ergebnis = sendeNachrichtAnCommander(nachrichtBuffer, nachrichtBuffer[2], 5, 3);
                                 break;
                         }
