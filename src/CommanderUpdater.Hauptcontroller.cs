@@ -9,7 +9,7 @@ namespace Commander_Updater
     /// </summary>
     public partial class CommanderUpdater : System.Windows.Forms.Form
     {
-        // Progammieren des 2. Controller über die .dll Datei
+        // Progammieren des 3. Controller über die .dll Datei
         // --------------------------------------------------
         UInt32 hauptControllerProgrammierenDll()
         {
