@@ -260,8 +260,11 @@ namespace CommanderUpdater.Tests
             geraet = Process.Start(start);
             geraet.OutputDataReceived += (s, e) => { lock (empfangen) empfangen.AppendLine(e.Data); };
             geraet.BeginOutputReadLine();
-            for (int i = 0; i < 200 && !Empfangen.Contains("bereit"); i++)
+            for (int i = 0; i < 200; i++)
+            {
+                lock (empfangen) if (empfangen.ToString().Contains("bereit")) break;
                 Thread.Sleep(50);
+            }
         }
 
         /// <summary>
@@ -302,15 +305,17 @@ namespace CommanderUpdater.Tests
             }) { IsBackground = true }.Start();
         }
 
-        /// <summary>The lines the device stand-in printed, one per frame.</summary>
+        /// <summary>
+        /// The lines the device stand-in printed, one per frame; read after a pause, as the last
+        /// line can reach the test after the reply does.
+        /// </summary>
         public string Empfangen
         {
-            get { lock (empfangen) return empfangen.ToString(); }
+            get { Thread.Sleep(300); lock (empfangen) return empfangen.ToString(); }
         }
 
         public List<string> Typen()
         {
-            Thread.Sleep(300);
             return Empfangen.Split('\n').Where(z => z.StartsWith("Typ ")).Select(z => z.Substring(4, 4)).ToList();
         }
 
